@@ -1,0 +1,50 @@
+namespace UnitEditor
+{
+    partial class MechPilotCollectionDisplay
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // SubUnitDisplay
+            // 
+            this.AllowDrop = true;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScroll = true;
+            this.Name = "SubUnitDisplay";
+            this.Size = new System.Drawing.Size(354, 353);
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.SubUnitDisplay_DragDrop);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.SubUnitDisplay_DragEnter);
+            this.SizeChanged += new System.EventHandler(this.SubUnitDisplay_SizeChanged);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}
