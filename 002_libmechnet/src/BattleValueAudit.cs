@@ -65,7 +65,7 @@ public class BattleValueAudit
 
                     // A Gauss weapon is checked per crit slot, so a weapon spread over several
                     // slots is counted once per slot.
-                    if (theGear is WeaponGear { TheData.Category: WeaponCategory.Gauss } theWeaponGear)
+                    if (theGear is WeaponGear theWeaponGear && theWeaponGear.TheData.Category == WeaponCategory.Gauss)
                     {
                         gaussCrits.Add(new BVExplosiveCrit(theLocation, mc));
                     }

@@ -220,7 +220,7 @@ namespace libmech.net
         {
             if (theGear is EquipmentGear)
             {
-                EquipmentData theData = ((EquipmentGear)theGear).TheData;
+                GearData theData = ((EquipmentGear)theGear).TheData;
                 if (theData.Name == "Heat Sink")
                     return 1;
                 if (theData.Name.Contains("Double Heat Sink"))

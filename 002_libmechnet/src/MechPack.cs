@@ -34,7 +34,8 @@ namespace libmech.net
 				packageStatus.CurrentValue = i;
 				packageStatus.CurrentStatus = "Loading " + entry.Name + " (" + entry.Variant + ")";
 				mechs.Add(entry.GetMech());
-				if (!imagePaths.ContainsKey(entry.Graphic))
+				// Only pictures that the library holds are packed; an entry may have none.
+				if (entry.Graphic != null && GraphicLibrary.ContainsGraphic(GraphicLibrary.MechCategory, entry.Graphic))
 				{
 					imagePaths[entry.Graphic] = null;
 				}
@@ -48,9 +49,8 @@ namespace libmech.net
 					XmlSerializer serializer = new XmlSerializer(typeof(List<Mech>));
 					serializer.Serialize(mechStream, mechs);
 					mechStream.Seek(0, SeekOrigin.Begin);
-					// Stored in the "mechs" folder. The installer looks for the full name
-					// "mechs/mechs.xml".
-					zip.AddEntry("mechs.xml", "mechs", mechStream);
+					// Stored as "mechs/mechs.xml", the name the installer looks for.
+					zip.AddEntry("mechs/mechs.xml", mechStream);
 					foreach (string imagePath in imagePaths.Keys)
 					{
 						// Pictures go at the zip root. Each picture's library name is kept in the

@@ -2,11 +2,12 @@ using Microsoft.Win32;
 using System;
 using System.Linq;
 
-namespace GearEditor
+namespace libmech.net
 {
     public class Prefs
     {
         private static string dataDirectoryString = "DataDirectory";
+        private static string administratorString = "Administrator";
 
         public static string KeyPrefix
         {
@@ -46,5 +47,26 @@ namespace GearEditor
             }
         }
 
+        /// <summary>
+        /// Kept beside the data folder under the same key; unset reads as false.
+        /// </summary>
+        public static bool Administrator
+        {
+            get
+            {
+                var key = Registry.CurrentUser.OpenSubKey(KeyPrefix);
+                if (key == null) return false;
+                bool toret = key.GetValueNames().Contains(administratorString) &&
+                             bool.Parse(key.GetValue(administratorString).ToString());
+                key.Close();
+                return toret;
+            }
+            set
+            {
+                var key = Registry.CurrentUser.CreateSubKey(KeyPrefix);
+                key.SetValue(administratorString, value.ToString());
+                key.Close();
+            }
+        }
     }
 }

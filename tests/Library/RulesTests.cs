@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using libmech.net;
+using Xunit;
+
+namespace Tests.Library;
+
+[Collection("data")]
+public class RulesTests
+{
+    [Theory]
+    [InlineData(EngineType.Fusion, 10, 0.5)]
+    [InlineData(EngineType.Fusion, 275, 15.5)]
+    [InlineData(EngineType.Fusion, 400, 52.5)]
+    [InlineData(EngineType.XL, 250, 6.5)]
+    [InlineData(EngineType.Light, 300, 14.5)]
+    [InlineData(EngineType.CompactFusion, 100, 4.5)]
+    [InlineData(EngineType.ICE, 195, 16)]
+    [InlineData(EngineType.Cell, 100, 4)]
+    [InlineData(EngineType.Fission, 160, 10.5)]
+    public void EngineWeightFollowsTheFusionTable(EngineType type, int rating, double tons)
+    {
+        Assert.Equal((decimal)tons, type.EngineWeight(rating));
+    }
+
+    [Fact]
+    public void EngineCritsMatchTheSlotsPlaced()
+    {
+        foreach (TechBase tech in TechBase.AllTypes)
+        {
+            foreach (EngineType type in EngineType.MechTypes(tech))
+            {
+                Mech mech = new Mech { Tech = tech };
+                mech.Engine.Type = type;
+                int placed = Location.GearLocations.SelectMany(l => mech.LocationData[l].Crits).Count(c => c.ToString() == "Engine");
+                Assert.Equal(placed, EngineType.EngineCrits(type, tech));
+            }
+        }
+        Assert.Equal(7, EngineType.AllTypes.Count);
+        Assert.Equal(new[] { EngineType.Fusion, EngineType.XL, EngineType.ICE, EngineType.Cell }, EngineType.MechTypes(TechBase.Clan));
+        Assert.Throws<ArgumentException>(() => EngineType.MechTypes(null));
+    }
+
+    [Fact]
+    public void GameRulesTables()
+    {
+        int[] modifiers = Enumerable.Range(0, 26).Select(GameRules.DefensiveSpeedModifier).ToArray();
+        Assert.Equal(new[] { 0, 0, 0, 1, 1, 2, 2, 3, 3, 3, 4, 4, 4, 4, 4, 4, 4, 4, 5, 5, 5, 5, 5, 5, 5, 6 }, modifiers);
+        Assert.Equal(1f, GameRules.SpeedFactorMultiplier(5));
+        Assert.Equal(1.37f, GameRules.SpeedFactorMultiplier(8));
+        Assert.Equal(1f, GameRules.BVSkillMultiplier(4, 5));
+        Assert.Equal(2.42f, GameRules.BVSkillMultiplier(0, 0));
+        Assert.Equal(0.64f, GameRules.BVSkillMultiplier(8, 8));
+        Assert.Equal(1.19f, GameRules.BVSkillMultiplier(5, 1));
+    }
+
+    [Fact]
+    public void StructurePointsByTonnageAndQuad()
+    {
+        Assert.Equal(3, InternalStructure.StructurePoints(100, false, Location.Head));
+        Assert.Equal(31, InternalStructure.StructurePoints(100, false, Location.CenterTorsoRear));
+        Assert.Equal(13, InternalStructure.StructurePoints(55, false, Location.LeftTorso));
+        Assert.Equal(9, InternalStructure.StructurePoints(55, false, Location.RightArm));
+        Assert.Equal(13, InternalStructure.StructurePoints(55, true, Location.RightArm));
+    }
+
+    [Fact]
+    public void ClanMascAndEndoSteelTakeLessSpace()
+    {
+        Mech mech = new Mech { Tech = TechBase.Clan, Tonnage = 75, EndoSteel = true, MASC = true };
+        Assert.Equal(3m, mech.MASCGear.GetWeight());
+        Assert.Equal(7, mech.StructureData.GetCrits());
+        Assert.Equal(4m, mech.StructureData.GetWeight());
+        Assert.Empty(mech.Status.Errors);
+    }
+
+    [Fact]
+    public void ErrorsAreReportedNotThrown()
+    {
+        Mech mech = new Mech { Tonnage = 20 };
+        mech.TheGear.AddGear(Gear.FindGear("Gauss Rifle", TechBase.IS), Location.RightArm);
+        mech.TheGear.AddGear(Gear.FindGear("AC/20", TechBase.IS), Location.Head);
+        Assert.True(mech.Audit.TotalTonnage > 20);
+        Assert.Contains("Total Weight is greater than mech tonnage", mech.Status.Errors);
+        Assert.Contains(mech.Status.Errors, e => e.StartsWith("Unable to add 10 Crits for Gear: AC/20"));
+    }
+
+    [Fact]
+    public void PackInstallsMechsAndPicturesIntoAnotherFolder()
+    {
+        string picture = Path.Combine(DataFolder.NewFolder(), "shot.png");
+        LibraryTests.Resource1Picture(picture);
+        GraphicLibrary.ImportGraphic(GraphicLibrary.MechCategory, "Shot", picture);
+        Mech pictured = Mechs.Build();
+        pictured.Graphic = "Shot";
+        Mech plain = new Mech { Name = "Plain" };
+        var entries = new[] { new MechLibraryEntry(pictured), new MechLibraryEntry(plain) };
+        MechLibrary.MasterList.AddMech(pictured, entries[0]);
+        MechLibrary.MasterList.AddMech(plain, entries[1]);
+
+        string pack = Path.Combine(DataFolder.NewFolder(), "pack.zip");
+        var status = new Status();
+        MechPack.CreatePackage(entries, pack, status);
+        Assert.True(status.Done.WaitOne(30000));
+
+        string previous = Prefs.DataDirectory;
+        DataFolder.Use(DataFolder.NewFolder());
+        try
+        {
+            status = new Status();
+            var finished = new ManualResetEvent(false);
+            MechPack.InstallPackage(pack, status, () => finished.Set());
+            Assert.True(finished.WaitOne(30000));
+            Assert.Equal(2, MechLibrary.MasterList.TheMechs.Count);
+            Assert.True(GraphicLibrary.ContainsGraphic(GraphicLibrary.MechCategory, "Shot"));
+            Assert.Equal(pictured.BattleValue(), MechLibrary.MasterList.GetMech("Test", "TST-1").BattleValue());
+        }
+        finally
+        {
+            DataFolder.Use(previous);
+        }
+    }
+
+    class Status : IStatusDisplay
+    {
+        public readonly ManualResetEvent Done = new(false);
+        public string Header { get; set; }
+        public int Range { get; set; }
+        public int CurrentValue { get; set; }
+        public string CurrentStatus { get; set; }
+        public void Finished() => Done.Set();
+    }
+}
