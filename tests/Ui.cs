@@ -1,0 +1,40 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Tests;
+
+/// <summary>
+/// Finds controls by name as a user finds them on screen, and answers a modal dialog that an
+/// action opens.
+/// </summary>
+public static class Ui
+{
+    public static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true).Single();
+    }
+
+    /// <summary>
+    /// Runs action; when a modal form of type TForm opens meanwhile, answer is called on it.
+    /// </summary>
+    public static void WithDialog<TForm>(Action action, Action<TForm> answer) where TForm : Form
+    {
+        var timer = new Timer { Interval = 50 };
+        bool answered = false;
+        timer.Tick += (sender, e) =>
+        {
+            TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault();
+            if (form == null || !form.Visible)
+                return;
+            timer.Stop();
+            answered = true;
+            answer(form);
+        };
+        timer.Start();
+        action();
+        timer.Stop();
+        if (!answered)
+            throw new InvalidOperationException(typeof(TForm).Name + " did not open");
+    }
+}
