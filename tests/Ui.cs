@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Tests;
@@ -13,6 +14,18 @@ public static class Ui
     public static T Find<T>(Control parent, string name) where T : Control
     {
         return (T)parent.Controls.Find(name, true).Single();
+    }
+
+    /// <summary>
+    /// Drops data on target as a finished drag does, keyed by the payload's own type.
+    /// </summary>
+    public static void Drop(Control target, object payload)
+    {
+        var data = new DataObject();
+        data.SetData(payload.GetType(), payload);
+        var args = new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.Move);
+        typeof(Control).GetMethod("OnDragEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { args });
+        typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { args });
     }
 
     /// <summary>

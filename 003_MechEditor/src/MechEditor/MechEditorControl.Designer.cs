@@ -232,7 +232,7 @@ namespace MechEditor {
             // quadCheck
             // 
             this.quadCheck.AutoSize = true;
-            this.quadCheck.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.mechBindingSource, "Quad", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.quadCheck.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.mechBindingSource, "Quad", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.quadCheck.Location = new System.Drawing.Point(119, 40);
             this.quadCheck.Name = "quadCheck";
             this.quadCheck.Size = new System.Drawing.Size(52, 17);

@@ -440,12 +440,12 @@ namespace MechEditor {
             if (loc == null)
                 return;
 
-            if (info.source == DragSource.Location) {
+            if (info.source == DragSource.Mech) {
                 if (!(info.theCrit.TheGear).LegalLocation(loc))
                     return;
 
                 e.Effect = DragDropEffects.Move;
-            } else if (info.source == DragSource.Inventory) {
+            } else if (info.source == DragSource.GearList) {
                 e.Effect = DragDropEffects.Move;
             }
         }
@@ -464,9 +464,9 @@ namespace MechEditor {
             if (loc == null)
                 return;
 
-            if (info.source == DragSource.Location) {
+            if (info.source == DragSource.Mech) {
                 (info.theCrit.TheGear).Move(info.startLoc, loc);
-            } else if (info.source == DragSource.Inventory) {
+            } else if (info.source == DragSource.GearList) {
                 theMech.TheGear.AddGear(info.gearData, loc);
             }
 

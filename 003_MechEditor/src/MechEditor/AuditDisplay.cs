@@ -1,0 +1,100 @@
+using System;
+using System.Windows.Forms;
+using libmech.net;
+
+namespace MechEditor
+{
+    /// <summary>
+    /// A dialog listing an audit's rows in a sortable details view, with a Close button. Each
+    /// column holds one value type, since the sorter compares the tags.
+    /// </summary>
+    public class AuditListDialog : Form
+    {
+        internal ListView list = new ListView();
+
+        public AuditListDialog(string title, params string[] columns)
+        {
+            Text = title;
+            Width = 560;
+            Height = 520;
+            list.Dock = DockStyle.Fill;
+            list.View = View.Details;
+            list.FullRowSelect = true;
+            foreach (string column in columns)
+                list.Columns.Add(column, column == columns[0] ? 240 : 90);
+            ListViewItemSorter.Attach(list);
+            Button closeButton = new Button { Text = "Close", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+            Controls.Add(list);
+            Controls.Add(closeButton);
+            CancelButton = closeButton;
+        }
+
+        protected void AddRow(string text, params object[] values)
+        {
+            ListViewItem item = new ListViewItem(text);
+            item.Tag = text;
+            foreach (object value in values)
+                item.AddSubItem(value);
+            list.Items.Add(item);
+        }
+    }
+
+    /// <summary>
+    /// Weight and crit audit.
+    /// </summary>
+    public class AuditDisplay : AuditListDialog
+    {
+        public AuditDisplay(MechAudit audit)
+            : base("Weight Audit", "Item", "Location", "Tons", "Crits")
+        {
+            foreach (AuditRow row in audit.Rows)
+                AddRow(row.Text, row.Loc.ToString(), row.Tons, row.Criticals);
+            AddRow("Total", "", audit.TotalTonnage, audit.TotalCrits);
+        }
+    }
+
+    /// <summary>
+    /// Cost audit.
+    /// </summary>
+    public class CostAuditDisplay : AuditListDialog
+    {
+        public CostAuditDisplay(Mech theMech)
+            : base("Cost Audit", "Description", "Category", "C-Bills")
+        {
+            foreach (CostAuditRow row in theMech.Cost.Rows)
+                AddRow(row.Description, row.Category, row.CBills);
+            AddRow("Total", "", theMech.Cost.TotalCost);
+        }
+    }
+
+    /// <summary>
+    /// Battle value summary: the defensive figures, then the weapons (halved ones marked), the
+    /// other equipment and the offensive figures.
+    /// </summary>
+    public class BVSummaryDisplay : AuditListDialog
+    {
+        public BVSummaryDisplay(BattleValueAudit bv)
+            : base("Battle Value", "Item", "Value")
+        {
+            AddRow("Armor (" + bv.TotalArmorFactor + " points)", bv.ArmorValue);
+            AddRow("Internal Structure (" + bv.InternalStructureType + ", " + bv.TotalInternalStructure + " points)", bv.InternalStructureValue);
+            AddRow("Gyro (" + bv.GetGyroType + ")", bv.GyroValue);
+            AddRow("Defensive Equipment", bv.DefensiveGearBVTotal);
+            AddRow("Explosive Crits (" + bv.AmmoCrits.Count + " ammo, " + bv.GaussCrits.Count + " Gauss)", (float)-bv.ExplosionPoints);
+            AddRow("Defensive Subtotal", bv.DefensiveSubTotal);
+            foreach (BVDefensiveModifiers modifier in bv.OtherDefensiveModifiers)
+                AddRow("Modifier: " + modifier.ModifierText, (float)modifier.Modifier);
+            AddRow("Defensive Multiplier (modifier " + bv.TotalDefensiveModifier + ")", bv.DefensiveMultiplier);
+            AddRow("Defensive Total", bv.DefensiveTotal);
+            foreach (BVWeaponData weapon in bv.Weapons)
+                AddRow("Weapon: " + weapon.Name + (weapon.Halved ? " (halved)" : ""), weapon.ResultingBV);
+            foreach (BVOtherData other in bv.OtherEquipment)
+                AddRow("Other: " + other.Name, other.BV);
+            AddRow("Tonnage", bv.OffensiveTonnagePoints);
+            AddRow("Offensive Subtotal", bv.OffensiveSubtotal);
+            AddRow("Speed Factor Multiplier (speed factor " + bv.SpeedFactor + ")", bv.SpeedFactorMultiplier);
+            AddRow("Offensive Total", bv.OffensiveBV);
+            AddRow("Battle Value", (float)bv.BV);
+        }
+    }
+}

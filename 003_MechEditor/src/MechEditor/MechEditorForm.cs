@@ -1,0 +1,139 @@
+using System;
+using System.Drawing.Printing;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using libmech.net;
+
+namespace MechEditor
+{
+    /// <summary>
+    /// The mech editor's main window: one MechEditorControl with the file, mech and help commands.
+    /// </summary>
+    public class MechEditorForm : Form
+    {
+        internal MechEditorControl editor = new MechEditorControl();
+        internal MenuStrip menu = new MenuStrip();
+        private Mech theMech;
+        private string fileName;
+
+        public MechEditorForm()
+        {
+            Text = "MechEditor";
+            editor.Dock = DockStyle.Fill;
+            ClientSize = new System.Drawing.Size(editor.Width, editor.Height + 24);
+            AddMenu("&File",
+                Item("&New", (s, e) => { if (ConfirmDiscard()) SetMech(new Mech(), null); }),
+                Item("&Open...", openItem_Click),
+                Item("&Save", (s, e) => Save(fileName)),
+                Item("Save &As...", (s, e) => Save(null)),
+                Item("&Print...", printItem_Click),
+                Item("Print Pre&view...", (s, e) => new PrintPreviewDialog { Document = CreatePrintDocument() }.ShowDialog()),
+                Item("E&xit", (s, e) => Close()));
+            AddMenu("&Mech",
+                Item("Show &Errors...", (s, e) => new ShowErrorDialog(theMech).ShowDialog()),
+                Item("&Weight Audit...", (s, e) => new AuditDisplay(theMech.Audit).ShowDialog()),
+                Item("&Cost Audit...", (s, e) => new CostAuditDisplay(theMech).ShowDialog()),
+                Item("&Battle Value...", (s, e) => { theMech.BattleValue(); new BVSummaryDisplay(theMech.BV).ShowDialog(); }));
+            AddMenu("&Help",
+                Item("&About...", (s, e) => MessageBox.Show(libmech.net.Version.VersionString + "\n" + libmech.net.Version.CopyrightString, "About MechEditor")));
+            Controls.Add(editor);
+            Controls.Add(menu);
+            MainMenuStrip = menu;
+            Load += (s, e) => SetMech(new Mech(), null);
+            FormClosing += (s, e) => e.Cancel = !ConfirmDiscard();
+        }
+
+        internal Mech TheMech
+        {
+            get { return theMech; }
+        }
+
+        internal void AddMenu(string text, params ToolStripItem[] items)
+        {
+            ToolStripMenuItem top = new ToolStripMenuItem(text);
+            top.DropDownItems.AddRange(items);
+            menu.Items.Add(top);
+        }
+
+        internal static ToolStripMenuItem Item(string text, EventHandler click)
+        {
+            ToolStripMenuItem item = new ToolStripMenuItem(text);
+            item.Click += click;
+            return item;
+        }
+
+        /// <summary>
+        /// Shows a mech in the editor; the title follows its Modified flag.
+        /// </summary>
+        internal void SetMech(Mech mech, string path)
+        {
+            theMech = mech;
+            fileName = path;
+            mech.Modified = false;
+            mech.ModifiedCB = UpdateTitle;
+            editor.SetMech(mech);
+            UpdateTitle();
+        }
+
+        private void UpdateTitle()
+        {
+            Text = "MechEditor - " + theMech + (fileName == null ? "" : " (" + Path.GetFileName(fileName) + ")") + (theMech.Modified ? " *" : "");
+        }
+
+        /// <summary>
+        /// True when there are no unsaved changes, or the user agrees to drop them.
+        /// </summary>
+        internal bool ConfirmDiscard()
+        {
+            return theMech == null || !theMech.Modified ||
+                   MessageBox.Show("Discard the changes to " + theMech + "?", Text, MessageBoxButtons.YesNo) == DialogResult.Yes;
+        }
+
+        internal void OpenFile(string path)
+        {
+            SetMech(Mech.LoadFile(path), path);
+        }
+
+        private void openItem_Click(object sender, EventArgs e)
+        {
+            if (!ConfirmDiscard())
+                return;
+            OpenFileDialog dlg = new OpenFileDialog { Filter = "Mech files (*.mech)|*.mech" };
+            if (dlg.ShowDialog() == DialogResult.OK)
+                OpenFile(dlg.FileName);
+        }
+
+        /// <summary>
+        /// Saves to path, asking for one when there is none.
+        /// </summary>
+        internal void Save(string path)
+        {
+            if (path == null)
+            {
+                SaveFileDialog dlg = new SaveFileDialog { Filter = "Mech files (*.mech)|*.mech", FileName = theMech.ToString() };
+                if (dlg.ShowDialog() != DialogResult.OK)
+                    return;
+                path = dlg.FileName;
+            }
+            using (TextWriter writer = new StreamWriter(path))
+                new XmlSerializer(typeof(Mech)).Serialize(writer, theMech);
+            fileName = path;
+            theMech.Modified = false;
+        }
+
+        internal PrintDocument CreatePrintDocument()
+        {
+            PrintDocument document = new PrintDocument { DocumentName = theMech.ToString() };
+            document.PrintPage += (s, e) => new MechSheet(theMech).DrawSheet(e.Graphics);
+            return document;
+        }
+
+        private void printItem_Click(object sender, EventArgs e)
+        {
+            PrintDialog dlg = new PrintDialog { Document = CreatePrintDocument(), UseEXDialog = true };
+            if (dlg.ShowDialog() == DialogResult.OK)
+                dlg.Document.Print();
+        }
+    }
+}
