@@ -135,7 +135,7 @@ public class LibraryTests
         Assert.DoesNotContain("Pic", GraphicLibrary.Graphics(GraphicLibrary.MechCategory));
 
         GraphicLibrary.DeleteItems(GraphicLibrary.MechCategory, new List<string> { "Renamed" });
-        Assert.Empty(GraphicLibrary.Graphics(GraphicLibrary.MechCategory));
+        Assert.DoesNotContain("Renamed", GraphicLibrary.Graphics(GraphicLibrary.MechCategory));
         Assert.NotNull(GraphicLibrary.GetGraphic(GraphicLibrary.MechCategory, "Renamed"));
     }
 

@@ -32,7 +32,6 @@ namespace MechEditor
         protected void AddRow(string text, params object[] values)
         {
             ListViewItem item = new ListViewItem(text);
-            item.Tag = text;
             foreach (object value in values)
                 item.AddSubItem(value);
             list.Items.Add(item);

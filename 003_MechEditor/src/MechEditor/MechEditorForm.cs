@@ -35,6 +35,12 @@ namespace MechEditor
                 Item("&Weight Audit...", (s, e) => new AuditDisplay(theMech.Audit).ShowDialog()),
                 Item("&Cost Audit...", (s, e) => new CostAuditDisplay(theMech).ShowDialog()),
                 Item("&Battle Value...", (s, e) => { theMech.BattleValue(); new BVSummaryDisplay(theMech.BV).ShowDialog(); }));
+            AddMenu("&Library",
+                Item("&Add Current Mech", (s, e) => AddToLibrary()),
+                Item("&Browse...", (s, e) => new MechLibraryForm(this).Show()),
+                Item("&Install Pack...", installItem_Click));
+            AddMenu("&Tools",
+                Item("&Preferences...", (s, e) => { if (new PrefsDlg().ShowDialog() == DialogResult.OK) ReloadLibrary(); }));
             AddMenu("&Help",
                 Item("&About...", (s, e) => MessageBox.Show(libmech.net.Version.VersionString + "\n" + libmech.net.Version.CopyrightString, "About MechEditor")));
             Controls.Add(editor);
@@ -61,6 +67,13 @@ namespace MechEditor
             ToolStripMenuItem item = new ToolStripMenuItem(text);
             item.Click += click;
             return item;
+        }
+
+        internal static Button Button(string text, EventHandler click)
+        {
+            Button button = new Button { Text = text, AutoSize = true };
+            button.Click += click;
+            return button;
         }
 
         /// <summary>
@@ -120,6 +133,51 @@ namespace MechEditor
                 new XmlSerializer(typeof(Mech)).Serialize(writer, theMech);
             fileName = path;
             theMech.Modified = false;
+        }
+
+        /// <summary>
+        /// Adds the mech to the library, asking first when it would replace an entry.
+        /// </summary>
+        internal void AddToLibrary()
+        {
+            MechLibraryEntry entry = new MechLibraryEntry(theMech);
+            if (!MechLibrary.MasterList.MechExists(entry) ||
+                MessageBox.Show("Replace " + theMech + " in the library?", Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                MechLibrary.MasterList.AddMech(theMech, entry);
+        }
+
+        private void installItem_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dlg = new OpenFileDialog { Filter = "Mech packs (*.zip)|*.zip" };
+            if (dlg.ShowDialog() == DialogResult.OK)
+                InstallPack(dlg.FileName, null);
+        }
+
+        /// <summary>
+        /// Installs a pack on a worker thread that reports to a status window; done runs on the UI
+        /// thread afterwards.
+        /// </summary>
+        internal void InstallPack(string path, Action done)
+        {
+            StatusForm status = new StatusForm();
+            status.Show();
+            MechPack.InstallPackage(path, status, () => BeginInvoke((MethodInvoker)(() =>
+            {
+                editor.SetGraphicList();
+                done?.Invoke();
+            })));
+        }
+
+        /// <summary>
+        /// Sets the library up again for a new data folder.
+        /// </summary>
+        internal void ReloadLibrary()
+        {
+            CustomGearList.initialized = false;
+            LibmechHelper.Init();
+            MechLibrary.Reset();
+            editor.UpdateGearList();
+            editor.SetGraphicList();
         }
 
         internal PrintDocument CreatePrintDocument()
