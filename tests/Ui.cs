@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -14,6 +15,17 @@ public static class Ui
     public static T Find<T>(Control parent, string name) where T : Control
     {
         return (T)parent.Controls.Find(name, true).Single();
+    }
+
+    public static IEnumerable<T> All<T>(Control parent) where T : Control
+    {
+        foreach (Control child in parent.Controls)
+        {
+            if (child is T found)
+                yield return found;
+            foreach (T inner in All<T>(child))
+                yield return inner;
+        }
     }
 
     /// <summary>

@@ -28,15 +28,15 @@ public class MechPilot : Unit
     }
 
     [XmlIgnore]
-    public override string Name => TheMech.Name + " " + TheMech.Variant;
+    public override string Name => TheMech == null ? "" : TheMech.Name + " " + TheMech.Variant;
 
     [XmlIgnore]
-    public override int Tonnage => TheMech.Tonnage;
+    public override int Tonnage => TheMech == null ? 0 : TheMech.Tonnage;
 
     /// <summary>
     /// Calculated fresh from the mech on every read, so it changes whenever the mech does.
     /// </summary>
-    public override int BaseBV => TheMech.BattleValue();
+    public override int BaseBV => TheMech == null ? 0 : TheMech.BattleValue();
 
     public override int AdjustedBV
     {
@@ -55,13 +55,13 @@ public class MechPilot : Unit
     }
 
     [XmlIgnore]
-    public override C3Types HasC3 => TheMech.HasC3;
+    public override C3Types HasC3 => TheMech == null ? C3Types.NoC3 : TheMech.HasC3;
 
     [XmlIgnore]
-    public override bool HasTag => TheMech.HasTag;
+    public override bool HasTag => TheMech != null && TheMech.HasTag;
 
     [XmlIgnore]
-    public override int TagMissileValue => TheMech.TagMissileValue;
+    public override int TagMissileValue => TheMech == null ? 0 : TheMech.TagMissileValue;
 
     [XmlIgnore]
     public override string CrewName
@@ -91,7 +91,7 @@ public class MechPilot : Unit
         }
     }
 
-    public override string SpeedText => TheMech.SpeedText();
+    public override string SpeedText => TheMech == null ? "" : TheMech.SpeedText();
 
     public override string Graphic
     {
@@ -102,7 +102,7 @@ public class MechPilot : Unit
                 return ThePilot.Graphic;
             }
 
-            return TheMech.Graphic;
+            return TheMech?.Graphic;
         }
     }
 }

@@ -40,7 +40,8 @@ namespace MechEditor
                 Item("&Browse...", (s, e) => new MechLibraryForm(this).Show()),
                 Item("&Install Pack...", installItem_Click));
             AddMenu("&Tools",
-                Item("&Preferences...", (s, e) => { if (new PrefsDlg().ShowDialog() == DialogResult.OK) ReloadLibrary(); }));
+                Item("&Preferences...", (s, e) => { if (new PrefsDlg().ShowDialog() == DialogResult.OK) ReloadLibrary(); }),
+                Item("&Unit Editor...", (s, e) => new UnitEditor.UnitEditorForm().Show()));
             AddMenu("&Help",
                 Item("&About...", (s, e) => MessageBox.Show(libmech.net.Version.VersionString + "\n" + libmech.net.Version.CopyrightString, "About MechEditor")));
             Controls.Add(editor);

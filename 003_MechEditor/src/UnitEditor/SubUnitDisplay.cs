@@ -104,23 +104,11 @@ namespace UnitEditor {
 			}
 		}
 
+		/// <summary>
+		/// A dropped UnitDragInfo is handled by the collection display itself, which adds the
+		/// pairing that the host moves the object into; only catalogue entries are handled here.
+		/// </summary>
 		private void mechPilotCollectionDisplay1_DragDrop(object sender, DragEventArgs e) {
-			UnitDragInfo info = e.Data.GetData(typeof(UnitDragInfo)) as UnitDragInfo;
-			if (info != null) {
-				if (info.draggedObj != null) {
-					MechPilot mp = new MechPilot();
-					// Anything that is not a Mech is taken as a Pilot, so the pairing gets just
-					// one side filled.
-					if (info.draggedObj is Mech) {
-						mp.TheMech = info.draggedObj as Mech;
-					} else {
-						mp.ThePilot = info.draggedObj as Pilot;
-					}
-					this.theUnit.AddUnit(mp);
-					SuccessfulDrop(info, mp);
-				}
-			}
-
 			MechLibraryEntry mle = e.Data.GetData(typeof(MechLibraryEntry)) as MechLibraryEntry;
 			if (mle != null) {
 				MechPilot mp = new MechPilot();
