@@ -29,6 +29,18 @@ public static class Ui
     }
 
     /// <summary>
+    /// Counts the dark pixels of a drawing, on a grid of every third pixel.
+    /// </summary>
+    public static int DarkPixels(System.Drawing.Bitmap bitmap)
+    {
+        int dark = 0;
+        for (int x = 0; x < bitmap.Width; x += 3)
+            for (int y = 0; y < bitmap.Height; y += 3)
+                if (bitmap.GetPixel(x, y).R < 128) dark++;
+        return dark;
+    }
+
+    /// <summary>
     /// Drops data on target as a finished drag does, keyed by the payload's own type.
     /// </summary>
     public static void Drop(Control target, object payload)

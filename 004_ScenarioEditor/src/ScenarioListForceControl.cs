@@ -186,7 +186,7 @@ namespace ScenarioEditor
 				// the unit has C3. For example, adjusted 1200 with a C3 value of 150 gives 1350;
 				// without C3 it stays 1200.
 				int num = current2.AdjustedBV;
-				if (current2.HasC3 != C3Types.NONE)
+				if (current2.HasC3 != C3Types.NoC3)
 				{
 					array[6] = "Y";
 					array[7] = this.theForce.C3Value.ToString();
@@ -606,7 +606,7 @@ namespace ScenarioEditor
 			}
 			if (colName == ScenarioListForceControl.c3String)
 			{
-				if (thisUnit.HasC3 == C3Types.NONE)
+				if (thisUnit.HasC3 == C3Types.NoC3)
 				{
 					return "";
 				}
@@ -625,7 +625,7 @@ namespace ScenarioEditor
 					return "";
 				}
 				int num = thisUnit.AdjustedBV;
-				if (thisUnit.HasC3 != C3Types.NONE)
+				if (thisUnit.HasC3 != C3Types.NoC3)
 				{
 					num += this.theForce.C3Value;
 				}

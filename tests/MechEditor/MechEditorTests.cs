@@ -85,11 +85,7 @@ public class MechEditorTests
                 g.Clear(Color.White);
                 new MechSheet(mech).DrawSheet(g);
             }
-            int dark = 0;
-            for (int x = 0; x < bitmap.Width; x += 3)
-                for (int y = 0; y < bitmap.Height; y += 3)
-                    if (bitmap.GetPixel(x, y).R < 128) dark++;
-            Assert.True(dark > 1000);
+            Assert.True(Ui.DarkPixels(bitmap) > 1000);
         }
     }
 

@@ -63,14 +63,14 @@ namespace MechEditor
             menu.Items.Add(top);
         }
 
-        internal static ToolStripMenuItem Item(string text, EventHandler click)
+        public static ToolStripMenuItem Item(string text, EventHandler click)
         {
             ToolStripMenuItem item = new ToolStripMenuItem(text);
             item.Click += click;
             return item;
         }
 
-        internal static Button Button(string text, EventHandler click)
+        public static Button Button(string text, EventHandler click)
         {
             Button button = new Button { Text = text, AutoSize = true };
             button.Click += click;
