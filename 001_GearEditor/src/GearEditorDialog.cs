@@ -83,7 +83,7 @@ namespace GearEditor
         private void ShowSource()
         {
             bool editable = Source.EntryType == CustomGearType.File;
-            foreach (Control control in new Control[] { commonGear, applyButton, newWeaponButton, newEquipmentButton, removeButton, saveButton })
+            foreach (Control control in new Control[] { applyButton, newWeaponButton, newEquipmentButton, removeButton, saveButton })
                 control.Enabled = editable;
             gearList.Source = Source;
             gearList.SetList();
@@ -93,6 +93,7 @@ namespace GearEditor
         private void ShowGear()
         {
             messageLabel.Text = "";
+            commonGear.Enabled = applyButton.Enabled && gearList.SelectedGear != null;
             if (gearList.SelectedGear != null)
                 commonGear.SetGear(gearList.SelectedGear);
         }

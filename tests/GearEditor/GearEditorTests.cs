@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Xml.Serialization;
 using System.Linq;
 using System.Windows.Forms;
 using GearEditor;
@@ -55,7 +57,8 @@ public class GearEditorTests
     public void ImportedFileBecomesASource()
     {
         string path = Path.Combine(DataFolder.NewFolder(), "shared.xml");
-        File.Copy(Path.Combine(CustomGearList.CustomGearDir, "mine.xml"), path);
+        using (var writer = new StreamWriter(path))
+            new XmlSerializer(typeof(List<GearData>)).Serialize(writer, new List<GearData> { new WeaponData(), new EquipmentData() });
         using GearEditorDialog dialog = Open();
         dialog.ImportGearFile(path);
         Assert.Equal("shared.xml", ((CustomGearEntry)dialog.sourceCB.SelectedItem).FileName);
