@@ -204,13 +204,9 @@ namespace ScenarioEditor
 
         internal void Save(string path)
         {
+            path = MechEditorForm.SavePath(path, "Scenario files (*.scenario)|*.scenario");
             if (path == null)
-            {
-                SaveFileDialog dlg = new SaveFileDialog { Filter = "Scenario files (*.scenario)|*.scenario" };
-                if (dlg.ShowDialog() != DialogResult.OK)
-                    return;
-                path = dlg.FileName;
-            }
+                return;
             Scenario scenario = new Scenario();
             foreach (ScenarioSide side in sides)
             {

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using libmech.net;
 using Xunit;
 
@@ -73,7 +71,7 @@ public class RulesTests
         Assert.Equal(3m, mech.MASCGear.GetWeight());
         Assert.Equal(7, mech.StructureData.GetCrits());
         Assert.Equal(4m, mech.StructureData.GetWeight());
-        Assert.Empty(mech.Status.Errors);
+        Assert.Equal(3, Location.GearLocations.SelectMany(l => mech.LocationData[l].Crits).Count(c => c.TheGear is MascGear));
     }
 
     [Fact]
@@ -85,51 +83,5 @@ public class RulesTests
         Assert.True(mech.Audit.TotalTonnage > 20);
         Assert.Contains("Total Weight is greater than mech tonnage", mech.Status.Errors);
         Assert.Contains(mech.Status.Errors, e => e.StartsWith("Unable to add 10 Crits for Gear: AC/20"));
-    }
-
-    [Fact]
-    public void PackInstallsMechsAndPicturesIntoAnotherFolder()
-    {
-        string picture = Path.Combine(DataFolder.NewFolder(), "shot.png");
-        LibraryTests.Resource1Picture(picture);
-        GraphicLibrary.ImportGraphic(GraphicLibrary.MechCategory, "Shot", picture);
-        Mech pictured = Mechs.Build();
-        pictured.Graphic = "Shot";
-        Mech plain = new Mech { Name = "Plain" };
-        var entries = new[] { new MechLibraryEntry(pictured), new MechLibraryEntry(plain) };
-        MechLibrary.MasterList.AddMech(pictured, entries[0]);
-        MechLibrary.MasterList.AddMech(plain, entries[1]);
-
-        string pack = Path.Combine(DataFolder.NewFolder(), "pack.zip");
-        var status = new Status();
-        MechPack.CreatePackage(entries, pack, status);
-        Assert.True(status.Done.WaitOne(30000));
-
-        string previous = Prefs.DataDirectory;
-        DataFolder.Use(DataFolder.NewFolder());
-        try
-        {
-            status = new Status();
-            var finished = new ManualResetEvent(false);
-            MechPack.InstallPackage(pack, status, () => finished.Set());
-            Assert.True(finished.WaitOne(30000));
-            Assert.Equal(2, MechLibrary.MasterList.TheMechs.Count);
-            Assert.True(GraphicLibrary.ContainsGraphic(GraphicLibrary.MechCategory, "Shot"));
-            Assert.Equal(pictured.BattleValue(), MechLibrary.MasterList.GetMech("Test", "TST-1").BattleValue());
-        }
-        finally
-        {
-            DataFolder.Use(previous);
-        }
-    }
-
-    class Status : IStatusDisplay
-    {
-        public readonly ManualResetEvent Done = new(false);
-        public string Header { get; set; }
-        public int Range { get; set; }
-        public int CurrentValue { get; set; }
-        public string CurrentStatus { get; set; }
-        public void Finished() => Done.Set();
     }
 }

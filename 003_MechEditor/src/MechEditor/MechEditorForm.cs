@@ -123,13 +123,9 @@ namespace MechEditor
         /// </summary>
         internal void Save(string path)
         {
+            path = SavePath(path, "Mech files (*.mech)|*.mech");
             if (path == null)
-            {
-                SaveFileDialog dlg = new SaveFileDialog { Filter = "Mech files (*.mech)|*.mech", FileName = theMech.ToString() };
-                if (dlg.ShowDialog() != DialogResult.OK)
-                    return;
-                path = dlg.FileName;
-            }
+                return;
             using (TextWriter writer = new StreamWriter(path))
                 new XmlSerializer(typeof(Mech)).Serialize(writer, theMech);
             fileName = path;
@@ -179,6 +175,17 @@ namespace MechEditor
             MechLibrary.Reset();
             editor.UpdateGearList();
             editor.SetGraphicList();
+        }
+
+        /// <summary>
+        /// The path to save to: the one given, or else one the user picks; null when cancelled.
+        /// </summary>
+        public static string SavePath(string path, string filter)
+        {
+            if (path != null)
+                return path;
+            SaveFileDialog dlg = new SaveFileDialog { Filter = filter };
+            return dlg.ShowDialog() == DialogResult.OK ? dlg.FileName : null;
         }
 
         internal PrintDocument CreatePrintDocument()

@@ -209,13 +209,9 @@ namespace UnitEditor
 
         internal void Save(string path)
         {
+            path = MechEditorForm.SavePath(path, "Units files (*.units)|*.units");
             if (path == null)
-            {
-                SaveFileDialog dlg = new SaveFileDialog { Filter = "Units files (*.units)|*.units" };
-                if (dlg.ShowDialog() != DialogResult.OK)
-                    return;
-                path = dlg.FileName;
-            }
+                return;
             using (TextWriter writer = new StreamWriter(path))
                 new XmlSerializer(typeof(TopForce)).Serialize(writer, topForce);
             fileName = path;
