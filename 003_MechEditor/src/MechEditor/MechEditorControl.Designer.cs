@@ -219,6 +219,7 @@ namespace MechEditor {
             // bvLabel
             // 
             this.bvLabel.AutoSize = true;
+            this.bvLabel.UseCompatibleTextRendering = true;
             this.bvLabel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.bvLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.bvLabel.ForeColor = System.Drawing.Color.Blue;
@@ -1436,6 +1437,7 @@ namespace MechEditor {
             // costLabel
             // 
             this.costLabel.AutoSize = true;
+            this.costLabel.UseCompatibleTextRendering = true;
             this.costLabel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.costLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.costLabel.ForeColor = System.Drawing.Color.Blue;
