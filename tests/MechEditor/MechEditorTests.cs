@@ -94,16 +94,21 @@ public class MechEditorTests
     {
         Mech mech = Mechs.Build();
         using var weight = new AuditDisplay(mech.Audit);
-        Assert.Equal(mech.Audit.Rows.Count + 1, weight.list.Items.Count);
-        Assert.Equal("37.0", weight.list.Items[weight.list.Items.Count - 1].SubItems[2].Text);
+        weight.Show();
+        Assert.Equal(mech.Audit.Rows.Count, weight.list.Items.Count);
+        Assert.Equal("Total: 37.0 tons, 43 crits", weight.totalLabel.Text);
 
         using var cost = new CostAuditDisplay(mech);
-        Assert.Equal(mech.Cost.Rows.Count + 1, cost.list.Items.Count);
+        Assert.Equal(mech.Cost.Rows.Count, cost.list.Items.Count);
+        Assert.Equal("Total: " + mech.Cost.TotalCost + " C-Bills", cost.totalLabel.Text);
 
         mech.BattleValue();
         using var bv = new BVSummaryDisplay(mech.BV);
+        bv.Show();
+        Assert.StartsWith("Armor", bv.list.Items[0].Text);
+        Assert.Equal("Offensive Total", bv.list.Items[bv.list.Items.Count - 1].Text);
         Assert.Contains(bv.list.Items.Cast<ListViewItem>(), i => i.Text == "Weapon: LRM 10");
-        Assert.Equal(mech.BattleValue().ToString(), bv.list.Items[bv.list.Items.Count - 1].SubItems[1].Text);
+        Assert.Equal("Battle Value: " + mech.BattleValue(), bv.totalLabel.Text);
     }
 
     [Fact]

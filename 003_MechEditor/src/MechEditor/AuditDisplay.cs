@@ -5,14 +5,16 @@ using libmech.net;
 namespace MechEditor
 {
     /// <summary>
-    /// A dialog listing an audit's rows in a sortable details view, with a Close button. Each
-    /// column holds one value type, since the sorter compares the tags.
+    /// A dialog listing an audit's rows in a details view, its total below and a Close button. A
+    /// sortable list sorts by the column clicked; each column holds one value type, since the
+    /// sorter compares the tags.
     /// </summary>
     public class AuditListDialog : Form
     {
         internal ListView list = new ListView();
+        internal Label totalLabel = new Label { Dock = DockStyle.Bottom };
 
-        public AuditListDialog(string title, params string[] columns)
+        public AuditListDialog(string title, bool sortable, params string[] columns)
         {
             Text = title;
             Width = 560;
@@ -22,9 +24,11 @@ namespace MechEditor
             list.FullRowSelect = true;
             foreach (string column in columns)
                 list.Columns.Add(column, column == columns[0] ? 240 : 90);
-            ListViewItemSorter.Attach(list);
+            if (sortable)
+                ListViewItemSorter.Attach(list);
             Button closeButton = new Button { Text = "Close", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
             Controls.Add(list);
+            Controls.Add(totalLabel);
             Controls.Add(closeButton);
             CancelButton = closeButton;
         }
@@ -44,11 +48,11 @@ namespace MechEditor
     public class AuditDisplay : AuditListDialog
     {
         public AuditDisplay(MechAudit audit)
-            : base("Weight Audit", "Item", "Location", "Tons", "Crits")
+            : base("Weight Audit", true, "Item", "Location", "Tons", "Crits")
         {
             foreach (AuditRow row in audit.Rows)
                 AddRow(row.Text, row.Loc.ToString(), row.Tons, row.Criticals);
-            AddRow("Total", "", audit.TotalTonnage, audit.TotalCrits);
+            totalLabel.Text = "Total: " + audit.TotalTonnage + " tons, " + audit.TotalCrits + " crits";
         }
     }
 
@@ -58,22 +62,22 @@ namespace MechEditor
     public class CostAuditDisplay : AuditListDialog
     {
         public CostAuditDisplay(Mech theMech)
-            : base("Cost Audit", "Description", "Category", "C-Bills")
+            : base("Cost Audit", true, "Description", "Category", "C-Bills")
         {
             foreach (CostAuditRow row in theMech.Cost.Rows)
                 AddRow(row.Description, row.Category, row.CBills);
-            AddRow("Total", "", theMech.Cost.TotalCost);
+            totalLabel.Text = "Total: " + theMech.Cost.TotalCost + " C-Bills";
         }
     }
 
     /// <summary>
-    /// Battle value summary: the defensive figures, then the weapons (halved ones marked), the
-    /// other equipment and the offensive figures.
+    /// Battle value summary, in the order of the calculation: the defensive figures, then the
+    /// weapons (halved ones marked), the other equipment and the offensive figures.
     /// </summary>
     public class BVSummaryDisplay : AuditListDialog
     {
         public BVSummaryDisplay(BattleValueAudit bv)
-            : base("Battle Value", "Item", "Value")
+            : base("Battle Value", false, "Item", "Value")
         {
             AddRow("Armor (" + bv.TotalArmorFactor + " points)", bv.ArmorValue);
             AddRow("Internal Structure (" + bv.InternalStructureType + ", " + bv.TotalInternalStructure + " points)", bv.InternalStructureValue);
@@ -93,7 +97,7 @@ namespace MechEditor
             AddRow("Offensive Subtotal", bv.OffensiveSubtotal);
             AddRow("Speed Factor Multiplier (speed factor " + bv.SpeedFactor + ")", bv.SpeedFactorMultiplier);
             AddRow("Offensive Total", bv.OffensiveBV);
-            AddRow("Battle Value", (float)bv.BV);
+            totalLabel.Text = "Battle Value: " + bv.BV;
         }
     }
 }
