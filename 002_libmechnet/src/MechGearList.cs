@@ -26,8 +26,8 @@ public class MechGearList : IEnumerable<IGear>, IXmlSerializable
     }
 
     /// <summary>
-    /// Items read from XML come back without a mech, so setting it hands it to each of them and
-    /// to every ammo bin.
+    /// Items read from XML come back without a mech, so setting it hands it to each of them; an
+    /// ammo bin reaches the mech through its weapon.
     /// </summary>
     public Mech TheMech
     {
@@ -38,13 +38,6 @@ public class MechGearList : IEnumerable<IGear>, IXmlSerializable
             foreach (IGear gear in items)
             {
                 gear.GetMech = value;
-                if (gear is WeaponGear weapon)
-                {
-                    foreach (AmmoGear ammo in weapon.Ammo)
-                    {
-                        ammo.Weapon = weapon;
-                    }
-                }
             }
         }
     }
