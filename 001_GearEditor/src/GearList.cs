@@ -68,7 +68,6 @@ namespace GearEditor
         /// </summary>
         public void Init()
         {
-            initialized = false;
             foreach (GearType type in GearType.AllTypes)
                 typeCB.Items.Add(type);
             foreach (WeaponCategory category in WeaponCategory.AllTypes)
