@@ -118,9 +118,11 @@ namespace libmech.net
                 // E.g. 14 sinks with a 250 rating: 10 sit in the engine, so 4 are placed here.
                 int sinksToAdd = NonEngineSinks - sinkLocations.Count;
 
+                // Reading LocationData may run Update, whose AddCrits already places the sinks,
+                // leaving none to add here.
                 foreach (Location l in defaultHSLocations)
                 {
-                    while (availableSpots[l] >= CritsPerSink)
+                    while (sinksToAdd > 0 && availableSpots[l] >= CritsPerSink)
                     {
                         sinkLocations.Add(l);
                         availableSpots[l] = availableSpots[l] - CritsPerSink;
@@ -214,13 +216,16 @@ namespace libmech.net
             }
         }
         /// <summary>
-        /// Relies on sinkLocations having at least NonEngineSinks entries, which AdjustLocations
-        /// ensures. A sink that does not fit adds a status error instead of throwing.
+        /// Once the listed sinks are in, AdjustLocations places those that the engine no longer
+        /// holds, as after a lower rating. A sink that does not fit adds a status error instead of
+        /// throwing.
         /// </summary>
         public void AddCrits()
         {
             for (int i = 0; i < NonEngineSinks; i++)
             {
+                if (i == sinkLocations.Count)
+                    AdjustLocations();
                 Location l = sinkLocations[i];
                 MechLocation thisLocation = theMech.LocationData[l];
                 if (thisLocation.HasSpace(CritsPerSink))

@@ -84,4 +84,25 @@ public class RulesTests
         Assert.Contains("Total Weight is greater than mech tonnage", mech.Status.Errors);
         Assert.Contains(mech.Status.Errors, e => e.StartsWith("Unable to add 10 Crits for Gear: AC/20"));
     }
+
+    [Fact]
+    public void SinksTheEngineNoLongerHoldsArePlaced()
+    {
+        static int SinkCrits(Mech mech) => Location.GearLocations.SelectMany(l => mech.LocationData[l].Crits).Count(c => c.TheGear is HeatSinkData);
+
+        Mech mech = new Mech { Tonnage = 50 };
+        mech.Engine.Rating = 300;
+        mech.HeatSinks.NumSinks = 20;
+        Assert.Equal(8, SinkCrits(mech));
+        mech.Engine.Rating = 100;
+        Assert.Equal(16, SinkCrits(mech));
+        Assert.Empty(mech.Status.Errors);
+
+        Mech clan = new Mech { Tech = TechBase.Clan, Tonnage = 50 };
+        clan.Engine.Type = EngineType.XL;
+        clan.Engine.Rating = 300;
+        clan.HeatSinks.Type = HeatSinkType.Double;
+        clan.HeatSinks.NumSinks = 15;
+        Assert.Equal(3 * 2, SinkCrits(clan));
+    }
 }

@@ -30,6 +30,8 @@ public class MechEditorTests
         Control editor = form.editor;
         Ui.Find<NumericUpDown>(editor, "mechTonnage").Value = 50;
         Ui.Find<NumericUpDown>(editor, "engineRatingUD").Value = 200;
+        Assert.Equal("31.5", Ui.Find<Label>(editor, "remainingWeightLabel").Text);
+        Assert.Equal("4/6", Ui.Find<TextBox>(editor, "engineSpeedText").Text);
         Ui.Find<NumericUpDown>(editor, "mechArmorTons").Value = 8;
         Ui.Find<Button>(editor, "AllocateArmorButton").PerformClick();
         Mech mech = form.TheMech;

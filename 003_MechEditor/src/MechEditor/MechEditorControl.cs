@@ -132,6 +132,9 @@ namespace MechEditor {
             engineBindingSource.CurrentItemChanged += new EventHandler(engineBindingSource_CurrentItemChanged);
             jumpJetBindingSource.DataSource = theMech.JumpJets;
             jumpJetBindingSource.CurrentItemChanged += new EventHandler(jumpJetBindingSource_CurrentItemChanged);
+            // Mono's BindingSource raises no CurrentItemChanged when a bound control writes the
+            // mech, so every change the mech reports runs the same refresh.
+            theMech.ModifiedCB += UpdateMech;
             gearList1.TheMech = theMech;
             gearList1.SetList();
             sourceText.Text = theMech.SourceBook;
@@ -267,6 +270,10 @@ namespace MechEditor {
                 return;
 
             updating = true;
+
+            // Bound controls that show values derived from others (speed, the jump maximum) read
+            // them again.
+            engineBindingSource.ResetBindings(false);
 
             // update critical lists
             foreach (Location loc in libmech.net.Location.GearLocations) {
@@ -514,6 +521,7 @@ namespace MechEditor {
 
         private void AllocateArmorButton_Click(object sender, EventArgs e) {
             theMech.Armor.AutoAllocate();
+            theMech.NeedsUpdate();
             UpdateMech();
         }
 
