@@ -53,7 +53,8 @@ public static class Ui
     }
 
     /// <summary>
-    /// Runs action; when a modal form of type TForm opens meanwhile, answer is called on it.
+    /// Runs action; when a modal form of type TForm opens meanwhile, answer is called on it (the
+    /// last one opened).
     /// </summary>
     public static void WithDialog<TForm>(Action action, Action<TForm> answer) where TForm : Form
     {
@@ -61,7 +62,7 @@ public static class Ui
         bool answered = false;
         timer.Tick += (sender, e) =>
         {
-            TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault();
+            TForm form = Application.OpenForms.OfType<TForm>().LastOrDefault();
             if (form == null || !form.Visible)
                 return;
             timer.Stop();

@@ -23,7 +23,7 @@ namespace GearEditor
         internal Button removeButton = new Button { Text = "Remove" };
         internal Button saveButton = new Button { Text = "Save" };
         internal Label messageLabel = new Label { Dock = DockStyle.Bottom, ForeColor = System.Drawing.Color.Red };
-        internal bool modified;
+        internal HashSet<CustomGearEntry> modified = new HashSet<CustomGearEntry>();
 
         public GearEditorDialog()
         {
@@ -116,7 +116,7 @@ namespace GearEditor
                 messageLabel.Text = ex.Message;
                 return false;
             }
-            modified = true;
+            modified.Add(Source);
             messageLabel.Text = "";
             Select(gear);
             return true;
@@ -125,7 +125,7 @@ namespace GearEditor
         private void AddGear(GearData gear)
         {
             Gear.AddGear(Source, gear);
-            modified = true;
+            modified.Add(Source);
             Select(gear);
         }
 
@@ -141,14 +141,14 @@ namespace GearEditor
             if (gearList.SelectedGear == null)
                 return;
             Gear.RemoveGear(Source, gearList.SelectedGear);
-            modified = true;
+            modified.Add(Source);
             gearList.SetList();
         }
 
         private void saveButton_Click(object sender, EventArgs e)
         {
             Gear.Save(Source);
-            modified = false;
+            modified.Remove(Source);
         }
 
         /// <summary>
@@ -163,9 +163,20 @@ namespace GearEditor
             AddSource(entry);
         }
 
+        /// <summary>
+        /// A file that is missing, or whose name is already in the gear folder, is reported in the
+        /// message line.
+        /// </summary>
         internal void ImportGearFile(string path)
         {
-            AddSource(new CustomGearEntry(CustomGearList.ImportFile(path)));
+            try
+            {
+                AddSource(new CustomGearEntry(CustomGearList.ImportFile(path)));
+            }
+            catch (Exception ex) when (ex is IOException || ex is ArgumentException)
+            {
+                messageLabel.Text = ex.Message;
+            }
         }
 
         private void AddSource(CustomGearEntry entry)
@@ -193,7 +204,7 @@ namespace GearEditor
 
         private void GearEditorDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (modified && MessageBox.Show("Discard unsaved changes?", Text, MessageBoxButtons.YesNo) == DialogResult.No)
+            if (modified.Count > 0 && MessageBox.Show("Discard unsaved changes?", Text, MessageBoxButtons.YesNo) == DialogResult.No)
                 e.Cancel = true;
         }
     }

@@ -85,8 +85,8 @@ namespace libmech.net
                 return;
 
             GraphicName = gly.GraphicName;
-            DialogResult = DialogResult.OK;
             skipVerify = true;
+            DialogResult = DialogResult.OK;
             Close();
         }
 
@@ -112,7 +112,7 @@ namespace libmech.net
 
             // The library entry is renamed before the item takes the new label, so the old name
             // still comes from the item. The image cache keeps its entry under the old name.
-            GraphicLibrary.RenameGraphic( Category, listView1.Items[e.Item].Text, e.Label );
+            GraphicLibrary.RenameGraphic( Category, listView1.Items[e.Item].Text, e.Label.Trim() );
         }
 
         private void listView1_BeforeLabelEdit( object sender, LabelEditEventArgs e )

@@ -71,7 +71,7 @@ public class MechLibrary
 
     private string LibraryPath => dataDirectory + Path.DirectorySeparatorChar + libraryFileName;
 
-    private string MechPath => dataDirectory + Path.DirectorySeparatorChar + "Mechs";
+    public string MechPath => dataDirectory + Path.DirectorySeparatorChar + "Mechs";
 
     /// <summary>
     /// Creates the folders as a side effect, so reading a path can add empty directories.

@@ -40,7 +40,7 @@ public class GearEditorTests
         Ui.Find<TextBox>(dialog.commonGear, "nameText").Text = "Sensor Pod";
         dialog.applyButton.PerformClick();
         dialog.saveButton.PerformClick();
-        Assert.False(dialog.modified);
+        Assert.Empty(dialog.modified);
 
         var entry = new CustomGearEntry("mine.xml");
         Gear.ImportList(entry);
@@ -64,6 +64,27 @@ public class GearEditorTests
         Assert.Equal("shared.xml", ((CustomGearEntry)dialog.sourceCB.SelectedItem).FileName);
         Assert.Equal(2, dialog.gearList.list.Items.Count);
         Assert.Contains("File\tshared.xml", File.ReadAllLines(Path.Combine(CustomGearList.CustomGearDir, "CustomGearList.Dat")));
+
+        int sources = dialog.sourceCB.Items.Count;
+        dialog.ImportGearFile(path);
+        Assert.Contains("already exists", dialog.messageLabel.Text);
+        dialog.ImportGearFile(path + ".gone");
+        Assert.Equal("Unknown Gear File", dialog.messageLabel.Text);
+        Assert.Equal(sources, dialog.sourceCB.Items.Count);
+        Assert.True(dialog.Visible);
+    }
+
+    [Fact]
+    public void ClosingAsksWhileAnotherSourceIsUnsaved()
+    {
+        using GearEditorDialog dialog = Open();
+        dialog.NewGearFile("edited.xml");
+        dialog.newWeaponButton.PerformClick();
+        dialog.NewGearFile("other.xml");
+        dialog.saveButton.PerformClick();
+        Ui.WithDialog<Form>(dialog.Close, box => box.DialogResult = DialogResult.No);
+        Assert.True(dialog.Visible);
+        dialog.modified.Clear();
     }
 
     [Fact]
@@ -87,7 +108,7 @@ public class GearEditorTests
         Assert.NotEqual("", edit.errorLabel.Text);
         Assert.Equal(DialogResult.None, edit.DialogResult);
         Assert.Equal(0, lookup[30]);
-        dialog.modified = false;
+        dialog.modified.Clear();
     }
 
     [Fact]

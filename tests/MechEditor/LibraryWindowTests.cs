@@ -113,6 +113,10 @@ public class LibraryWindowTests
             });
             Assert.Equal(folder, Prefs.DataDirectory);
             Assert.Empty(MechLibrary.MasterList.TheMechs);
+            using var browser = new MechLibraryForm(form);
+            browser.Show();
+            Ui.All<Button>(browser).Single(b => b.Text == "Rescan").PerformClick();
+            Assert.Empty(browser.libraryList.list.Items);
             Mech mech = new Mech { Name = "Moved" };
             MechLibrary.MasterList.AddMech(mech, new MechLibraryEntry(mech));
             Assert.True(File.Exists(Path.Combine(folder, "mechlibrary.xml")));

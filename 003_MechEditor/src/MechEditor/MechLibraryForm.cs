@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using libmech.net;
 
@@ -22,7 +23,7 @@ namespace MechEditor
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
             buttons.Controls.Add(MechEditorForm.Button("Open", (s, e) => OpenSelected()));
             buttons.Controls.Add(MechEditorForm.Button("Delete", (s, e) => DeleteSelected()));
-            buttons.Controls.Add(MechEditorForm.Button("Rescan", (s, e) => { MechLibrary.MasterList.Refresh(); libraryList.SetList(); }));
+            buttons.Controls.Add(MechEditorForm.Button("Rescan", (s, e) => { Directory.CreateDirectory(MechLibrary.MasterList.MechPath); MechLibrary.MasterList.Refresh(); libraryList.SetList(); }));
             buttons.Controls.Add(MechEditorForm.Button("Create Pack...", createPack_Click));
             Controls.Add(libraryList);
             Controls.Add(buttons);
