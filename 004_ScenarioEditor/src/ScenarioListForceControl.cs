@@ -543,7 +543,7 @@ namespace ScenarioEditor
 			SizeF sizeF2 = g.MeasureString("Tg", ScenarioListForceControl.tableHeaderFont);
 			// The black band sits behind the header row, whose text is drawn in white by
 			// DrawHeader.
-			var rectangle = new RectangleF(x, y, x + ScenarioListForceControl.colStarts[ScenarioListForceControl.totalString] + (float)ScenarioListForceControl.colWidths[ScenarioListForceControl.totalString], sizeF2.Height);
+			var rectangle = new RectangleF(x, y, ScenarioListForceControl.colStarts[ScenarioListForceControl.totalString] + (float)ScenarioListForceControl.colWidths[ScenarioListForceControl.totalString], sizeF2.Height);
 			g.FillRectangle(Brushes.Black, rectangle);
 			string[] array = ScenarioListForceControl.columns;
 			foreach (string column in array)
@@ -616,8 +616,12 @@ namespace ScenarioEditor
 			{
 				if (colName == ScenarioListForceControl.c3BVString)
 				{
-					// Every unit shows the force's C3 value in this column, even a unit without
-					// C3. Only the Total column adds it conditionally.
+					// Only a unit with C3 shows the force's C3 value, which its Total adds; the cell
+					// of a unit without C3 stays empty, as in the C3 column.
+					if (thisUnit.HasC3 == C3Types.NoC3)
+					{
+						return "";
+					}
 					return this.theForce.C3Value.ToString();
 				}
 				if (colName != ScenarioListForceControl.totalString)

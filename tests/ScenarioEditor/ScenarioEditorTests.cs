@@ -138,4 +138,24 @@ public class ScenarioEditorTests
         } while (page.HasMorePages);
         Assert.Equal(2, pages);
     }
+
+    [Fact]
+    public void OverviewBandEndsAtTheTotalColumnAndC3BVOnlyWithC3()
+    {
+        using ScenarioForm form = Open();
+        ScenarioListForceControl control = form.sides[0].forceControl;
+        control.TheForce.AddUnit(new GenericUnit { Name = "Scout", BaseBV = 500 });
+        using var bitmap = new Bitmap(1100, 400);
+        using Graphics g = Graphics.FromImage(bitmap);
+        g.Clear(Color.White);
+        const int x = 50;
+        int totals = control.DrawOverview(g, x, 0, 1f, 0);
+
+        bool Ink(int left, int right, int top, int bottom) =>
+            Enumerable.Range(left, right - left).Any(i => Enumerable.Range(top, bottom - top).Any(j => bitmap.GetPixel(i, j).R < 128));
+        int band = Enumerable.Range(0, totals).Last(j => bitmap.GetPixel(x + 775, j).R < 128);
+        Assert.False(Ink(x + 971, bitmap.Width, 0, bitmap.Height));
+        Assert.True(Ink(x + 870, x + 970, band + 1, totals));
+        Assert.False(Ink(x + 770, x + 870, band + 1, totals));
+    }
 }

@@ -67,7 +67,7 @@ namespace UnitEditor
             forceTree.AfterSelect += (s, e) => collection.ShowSubUnit((Force)e.Node.Tag);
             foreach (ListBox pool in new[] { mechPool, pilotPool })
             {
-                pool.MouseDown += pool_MouseDown;
+                pool.MouseMove += pool_MouseMove;
                 pool.DragEnter += (s, e) => e.Effect = e.Data.GetDataPresent(typeof(UnitDragInfo)) ? DragDropEffects.Move : DragDropEffects.None;
                 pool.DragDrop += pool_DragDrop;
             }
@@ -144,11 +144,16 @@ namespace UnitEditor
             RefreshView();
         }
 
-        private void pool_MouseDown(object sender, MouseEventArgs e)
+        /// <summary>
+        /// The item pressed is dragged once the mouse moves with the button held, so a click or
+        /// double-click starts no drag (on Mono, one started by a click drops the previous drag's
+        /// data).
+        /// </summary>
+        private void pool_MouseMove(object sender, MouseEventArgs e)
         {
             ListBox pool = (ListBox)sender;
-            int index = pool.IndexFromPoint(e.Location);
-            if (e.Button != MouseButtons.Left || e.Clicks > 1 || index < 0)
+            int index = pool.SelectedIndex;
+            if (e.Button != MouseButtons.Left || index < 0)
                 return;
             DataObject data = new DataObject();
             data.SetData(typeof(UnitDragInfo), new UnitDragInfo(pool.Items[index]));
