@@ -18,6 +18,8 @@ namespace libmech.net
         public GraphicLibraryBrowse()
         {
             InitializeComponent();
+            // Only administrators may rename graphics, so only they get label editing.
+            listView1.LabelEdit = Prefs.Administrator;
             // Images loaded by listView1_DrawItem are cached here by name for the life of the
             // form, so each file is read only once.
             graphicLookup = new Dictionary<string, Image>();
