@@ -166,17 +166,14 @@ namespace libmech.net
             return theType.GetHashCode();
         }
 
-        /// <summary>
-        /// A null left-hand operand throws, because Equals is called on it.
-        /// </summary>
         public static bool operator ==(ArmorType lhs, ArmorType rhs)
         {
-            return lhs.Equals(rhs);
+            return Equals(lhs, rhs);
         }
 
         public static bool operator !=(ArmorType lhs, ArmorType rhs)
         {
-            return !lhs.Equals(rhs);
+            return !Equals(lhs, rhs);
         }
 
 

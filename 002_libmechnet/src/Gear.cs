@@ -59,7 +59,7 @@ namespace libmech.net
             if (source.EntryType == CustomGearType.File)
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(List<GearData>));
-                TextWriter writer = new StreamWriter(source.FullEntryPath);
+                using TextWriter writer = new StreamWriter(source.FullEntryPath);
                 serializer.Serialize(writer, GearList[source]);
                 writer.Close();
             }

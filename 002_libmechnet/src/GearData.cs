@@ -163,9 +163,7 @@ namespace libmech.net
             // Sort by type
             if (other.Type != this.Type)
             {
-                // Any difference in type returns 1 both ways round, so this is not a consistent
-                // ordering for a general sort.
-                return 1;
+                return other.Type.CompareTo(this.Type);
             }
 
             // Inside that by reverse alphabetical order,
@@ -189,9 +187,8 @@ namespace libmech.net
         
         public override int GetHashCode()
         {
-            // Tech is part of the hash but not of Equals, so two equal items can give different
-            // hashes when their tech differs.
-            return Type.GetHashCode() + Name.GetHashCode() + Tech.GetHashCode();
+            // Only type and name, the fields that Equals checks.
+            return Type.GetHashCode() + Name.GetHashCode();
         }
 
         public override bool Equals(object obj)

@@ -112,7 +112,7 @@ namespace libmech.net
             if (reader.Name == "Value")
             {
                 reader.ReadStartElement("Value");
-                String val = reader.ReadContentAsString();
+                T val = (T)reader.ReadContentAs(typeof(T), null);
                 this.SetFixedValue(val);
                 reader.ReadEndElement();
             }
@@ -124,7 +124,7 @@ namespace libmech.net
                 for (int key = 20; key <= 100; key += 5)
                 {
                     reader.ReadStartElement("T"+key);
-                    String val = reader.ReadContentAsString();
+                    T val = (T)reader.ReadContentAs(typeof(T), null);
                     this.SetVariableValue(key, val);
                     reader.ReadEndElement();
                 }        

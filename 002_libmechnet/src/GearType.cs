@@ -99,13 +99,12 @@ public class GearType : IComparable<GearType>
 
     public static bool operator ==(GearType lhs, GearType rhs)
     {
-        // A null left operand throws.
-        return lhs.Equals(rhs);
+        return Equals(lhs, rhs);
     }
 
     public static bool operator !=(GearType lhs, GearType rhs)
     {
-        return !lhs.Equals(rhs);
+        return !Equals(lhs, rhs);
     }
 
     private GearTypes theType;

@@ -55,7 +55,7 @@ namespace libmech.net
             }
 
             XmlSerializer mySerializer = new XmlSerializer( typeof( SerializableDictionary<string, SerializableDictionary<string, string>> ) );
-            FileStream fileReader = new FileStream( LibraryFileName, FileMode.Open, FileAccess.Read );
+            using FileStream fileReader = new FileStream( LibraryFileName, FileMode.Open, FileAccess.Read );
             graphics = (SerializableDictionary<string, SerializableDictionary<string, string>>)mySerializer.Deserialize( fileReader );
             fileReader.Close();
         }
@@ -66,7 +66,7 @@ namespace libmech.net
         /// </summary>
         private static void Save()
         {
-            TextWriter tw = new StreamWriter( LibraryFileName );
+            using TextWriter tw = new StreamWriter( LibraryFileName );
             XmlSerializer mySerializer = new XmlSerializer( typeof( SerializableDictionary<string, SerializableDictionary<string, string>> ) );
             mySerializer.Serialize( tw, graphics );
             tw.Close();

@@ -81,7 +81,7 @@ namespace libmech.net
         /// </summary>
         private void importButton_Click( object sender, EventArgs e )
         {
-            GraphicLibraryImport gly = new GraphicLibraryImport( Category );
+            using GraphicLibraryImport gly = new GraphicLibraryImport( Category );
             DialogResult dr = gly.ShowDialog();
             if ( dr == DialogResult.Cancel )
                 return;

@@ -56,6 +56,7 @@ namespace libmech.net
         {
             if (string.IsNullOrEmpty(GraphicFileName))
             {
+                previewPicture.Image?.Dispose();
                 previewPicture.Image = null;
                 return;
             }
@@ -64,6 +65,7 @@ namespace libmech.net
             {
                 try
                 {
+                    previewPicture.Image?.Dispose();
                     previewPicture.Image = new Bitmap(GraphicFileName);
                 }
                 catch (Exception ex)
@@ -76,7 +78,7 @@ namespace libmech.net
 
         private void fileNameBrowseButton_Click(object sender, EventArgs e)
         {
-            OpenFileDialog theDialog = new OpenFileDialog();
+            using OpenFileDialog theDialog = new OpenFileDialog();
             theDialog.Filter = "Image Files(**.jpg)|*.jpg|All Files(*.*)|*.*";
             theDialog.FilterIndex = 0;
             DialogResult TheResult = theDialog.ShowDialog();

@@ -265,12 +265,12 @@ namespace libmech.net
 
         public static bool operator ==(GyroType lhs, GyroType rhs)
         {
-            return (lhs.Equals(rhs));
+            return Equals(lhs, rhs);
         }
 
         public static bool operator !=(GyroType lhs, GyroType rhs)
         {
-            return (!lhs.Equals(rhs));
+            return !Equals(lhs, rhs);
         }
 
         public System.Xml.Schema.XmlSchema GetSchema()

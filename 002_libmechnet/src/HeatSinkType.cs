@@ -117,17 +117,14 @@ namespace libmech.net
             return theType.GetHashCode();
         }
 
-        /// <summary>
-        /// lhs.Equals is called directly, so a null left-hand operand throws instead of comparing.
-        /// </summary>
         public static bool operator ==(HeatSinkType lhs, HeatSinkType rhs)
         {
-            return lhs.Equals(rhs);
+            return Equals(lhs, rhs);
         }
 
         public static bool operator !=(HeatSinkType lhs, HeatSinkType rhs)
         {
-            return !lhs.Equals(rhs);
+            return !Equals(lhs, rhs);
         }
 
 

@@ -281,17 +281,14 @@ namespace libmech.net
 			return theType.GetHashCode();
 		}
 
-	    /// <summary>
-	    /// lhs must not be null. A null rhs gives false.
-	    /// </summary>
 	    public static bool operator==(Location lhs, Location rhs)
 		{
-			return lhs.Equals(rhs);
+			return Equals(lhs, rhs);
 		}
 
 	    public static bool operator!=(Location lhs, Location rhs)
 		{
-			return !lhs.Equals(rhs);
+			return !Equals(lhs, rhs);
 		}
 	    #endregion
 

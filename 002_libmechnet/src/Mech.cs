@@ -102,13 +102,14 @@ namespace libmech.net
         public static Mech LoadFile(string fileName)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(Mech));
-            System.IO.FileStream reader = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
+            using System.IO.FileStream reader = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
             // Deserialization sets properties one at a time, and each setter marks the mech as
-            // needing an update. The explicit Update afterwards rebuilds crits and audits from the
-            // loaded values.
+            // needing an update and as modified. The explicit Update afterwards rebuilds crits and
+            // audits from the loaded values, and the loaded mech starts unmodified.
             Mech loadData = (Mech)serializer.Deserialize(reader);
             loadData.Update();
+            loadData.Modified = false;
             reader.Close();
 
 
@@ -496,8 +497,7 @@ namespace libmech.net
             {
                 if (leftLowerArm == value) return;
                 leftLowerArm = value;
-                // Removing a lower arm also removes the hand; the hand setter does not set
-                // needsUpdate itself.
+                // Removing a lower arm also removes the hand.
                 if (!leftLowerArm)
                     LeftHand  = false ;
                 needsUpdate = true;
@@ -513,6 +513,7 @@ namespace libmech.net
             {
                 if (leftHand == value) return;
                 leftHand = value;
+                needsUpdate = true;
                 Modified = true;
             }
         }
@@ -540,6 +541,7 @@ namespace libmech.net
             {
                 if (rightHand == value) return;
                 rightHand = value;
+                needsUpdate = true;
                 Modified = true;
             }
         }

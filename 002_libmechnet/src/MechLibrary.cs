@@ -26,8 +26,7 @@ public class MechLibrary
         if (fileInfo.Exists)
         {
             var xmlSerializer = new XmlSerializer(typeof(SortableBindingList<MechLibraryEntry>));
-            // The file is closed only after sorting; an exception while reading leaves it open.
-            var fileStream = new FileStream(LibraryPath, FileMode.Open);
+            using var fileStream = new FileStream(LibraryPath, FileMode.Open, FileAccess.Read);
             theMechs = (SortableBindingList<MechLibraryEntry>)xmlSerializer.Deserialize(fileStream);
             theMechs.Sort(new BaseMechEntrySorter());
             fileStream.Close();
@@ -63,7 +62,7 @@ public class MechLibrary
         // The list change has already saved once; the Save below writes it again.
         theMechs.Add(mle);
         var xmlSerializer = new XmlSerializer(typeof(Mech));
-        TextWriter textWriter = new StreamWriter(path);
+        using TextWriter textWriter = new StreamWriter(path);
         xmlSerializer.Serialize(textWriter, theMech);
         textWriter.Close();
         Save();
@@ -92,7 +91,7 @@ public class MechLibrary
     public void Save()
     {
         Directory.CreateDirectory(dataDirectory);
-        TextWriter textWriter = new StreamWriter(LibraryPath);
+        using TextWriter textWriter = new StreamWriter(LibraryPath);
         var xmlSerializer = new XmlSerializer(typeof(SortableBindingList<MechLibraryEntry>));
         xmlSerializer.Serialize(textWriter, theMechs);
         textWriter.Close();

@@ -91,7 +91,7 @@ namespace libmech.net
 					int secondaryCritCount = secondaryCrits;
 					if (!loc.HasSpace(secondaryCritCount))
 					{
-						theMech.Status.AddError("Unable to add " + (secondaryCritCount - loc.AvailableSpace) + ToString() + " Crits for Gear: " + ToString() + " in location " + theLocation.ToString());
+						theMech.Status.AddError("Unable to add " + (secondaryCritCount - loc.AvailableSpace) + " Crits for Gear: " + ToString() + " in location " + secondaryLocation.ToString());
 						secondaryCritCount = loc.AvailableSpace;	
 					}
 					MechCrit[] critArray2 = new MechCrit[secondaryCritCount];

@@ -102,10 +102,14 @@ namespace libmech.net
         }
 
         /// <summary>
-        /// This only marks the totals stale. The caller changes the unit.
+        /// This only marks the totals stale, here and in every sub-force. The caller changes the unit.
         /// </summary>
         public void EditUnit(Unit theUnit)
         {
+            foreach (Force force in subForces)
+            {
+                force.EditUnit(theUnit);
+            }
             hasTotals = false;
         }
 
@@ -254,9 +258,8 @@ namespace libmech.net
 
         public static TopForce FromFile(string fileName)
         {
-            // Opens the file as an existing file. If deserialization throws, the stream is not
-            // closed.
-            FileStream reader = new FileStream(fileName, FileMode.Open);
+            // Opens the file as an existing file, for reading only.
+            using FileStream reader = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(TopForce));
             TopForce topForce = (TopForce)xmlSerializer.Deserialize(reader);
             reader.Close();
@@ -377,6 +380,7 @@ namespace libmech.net
             {
                 this.RemoveUnit(from);
             }
+            EditUnit(to ?? from);
                 
             
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -74,6 +75,7 @@ public class LibraryTests
             new XmlSerializer(typeof(Mech)).Serialize(writer, mech);
 
         Mech loaded = Mech.LoadFile(path);
+        Assert.False(loaded.Modified);
         Assert.Equal(mech.Audit.TotalTonnage, loaded.Audit.TotalTonnage);
         Assert.Equal(mech.BattleValue(), loaded.BattleValue());
         WeaponGear lrm = Mechs.Weapon(loaded, "LRM 10");
@@ -84,6 +86,27 @@ public class LibraryTests
 
         Mech copy = Mech.Copy(loaded);
         Assert.Equal(mech.Audit.TotalTonnage, copy.Audit.TotalTonnage);
+    }
+
+    [Fact]
+    public void GearWeightsReadBackUnderACommaCulture()
+    {
+        var lookup = new GearLookup<decimal>();
+        lookup.SetFixedValue(0.5m);
+        var serializer = new XmlSerializer(typeof(GearLookup<decimal>));
+        var text = new StringWriter();
+        serializer.Serialize(text, lookup);
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            var read = (GearLookup<decimal>)serializer.Deserialize(new StringReader(text.ToString()));
+            Assert.Equal(0.5m, read[50]);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
     }
 
     [Fact]
@@ -176,17 +199,21 @@ public class LibraryTests
         top.UnassignedMechs.Add(mech);
         top.UnassignedPilots.Add(pilot);
         var pairing = new MechPilot();
-        top.AddUnit(pairing);
+        var sub = new Force();
+        top.SubForces.Add(sub);
+        sub.AddUnit(pairing);
+        Assert.Equal(0, sub.TonnageTotal);
 
         top.MoveMechOrPilot(mech, null, pairing);
         top.MoveMechOrPilot(pilot, null, pairing);
+        Assert.Equal(mech.Tonnage, sub.TonnageTotal);
         Assert.Same(mech, pairing.TheMech);
         Assert.Empty(top.UnassignedMechs);
         Assert.Empty(top.UnassignedPilots);
 
         top.MoveMechOrPilot(mech, pairing, null);
         top.MoveMechOrPilot(pilot, pairing, null);
-        Assert.Empty(top.Units);
+        Assert.Empty(sub.Units);
         Assert.Single(top.UnassignedMechs);
         Assert.Single(top.UnassignedPilots);
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using libmech.net;
 using Xunit;
@@ -83,6 +84,24 @@ public class RulesTests
         Assert.True(mech.Audit.TotalTonnage > 20);
         Assert.Contains("Total Weight is greater than mech tonnage", mech.Status.Errors);
         Assert.Contains(mech.Status.Errors, e => e.StartsWith("Unable to add 10 Crits for Gear: AC/20"));
+    }
+
+    [Fact]
+    public void GearAndTypesCompareConsistently()
+    {
+        GearData laser = Gear.FindGear("Medium Laser", TechBase.IS), sink = Gear.FindGear("Heat Sink", TechBase.IS);
+        Assert.NotEqual(0, laser.CompareTo(sink));
+        Assert.Equal(-Math.Sign(laser.CompareTo(sink)), Math.Sign(sink.CompareTo(laser)));
+
+        var isCannon = new WeaponData { Name = "Cannon", Tech = TechBase.IS };
+        var clanCannon = new WeaponData { Name = "Cannon", Tech = TechBase.Clan };
+        Assert.Contains(clanCannon, new HashSet<GearData> { isCannon });
+
+        GyroType noGyro = null;
+        Location noLocation = null;
+        Assert.True(noGyro == null);
+        Assert.True(noGyro != GyroType.Standard);
+        Assert.False(noLocation == Location.None);
     }
 
     [Fact]
