@@ -114,6 +114,23 @@ public class MechEditorTests
     }
 
     [Fact]
+    public void ListSortsMixedTagsAndNumericText()
+    {
+        using var list = new ListView { View = View.Details };
+        ListViewItemSorter.Attach(list, true);
+        var sorter = (ListViewItemSorter)list.ListViewItemSorter;
+        sorter.SortColumn = 1;
+        static ListViewItem Row(object value)
+        {
+            var item = new ListViewItem("Item");
+            item.AddSubItem(value);
+            return item;
+        }
+        Assert.True(sorter.Compare(Row("10"), Row("9")) > 0);
+        Assert.Equal(-sorter.Compare(Row(5), Row(null)), sorter.Compare(Row(null), Row(5)));
+    }
+
+    [Fact]
     public void SelectLocationDialogReturnsTheChoice()
     {
         using var dialog = new SelectLocationDialog();

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -62,6 +63,22 @@ public class UnitEditorTests
         Drop(Section(form, 0), new UnitDragInfo(mech));
         Assert.Same(mech, Assert.IsType<MechPilot>(Assert.Single(force.Units)).TheMech);
         Assert.Empty(force.UnassignedMechs);
+    }
+
+    [Fact]
+    public void SectionsKeepTheirPlacesWhenScrolled()
+    {
+        using UnitEditorForm form = Open();
+        for (int i = 0; i < 12; i++)
+            form.TheForce.SubForces.Add(new Force { Name = "Lance " + i });
+        form.RefreshView();
+        form.collection.AutoScrollPosition = new Point(0, 300);
+        Assert.True(form.collection.AutoScrollPosition.Y < 0);
+
+        form.collection.MinimizeUnit(form.TheForce, true);
+        Assert.Equal(10 + form.collection.AutoScrollPosition.Y, Ui.All<SubUnitDisplay>(form.collection).First().Top);
+        form.RefreshView();
+        Assert.Equal(10 + form.collection.AutoScrollPosition.Y, Ui.All<SubUnitDisplay>(form.collection).First().Top);
     }
 
     [Fact]

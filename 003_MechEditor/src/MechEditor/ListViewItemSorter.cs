@@ -79,10 +79,10 @@ namespace MechEditor
        
             int iResult;
 
-            // Tags win over text, so columns filled by AddSubItem compare by their stored values;
-            // only the left tag is checked for IComparable, and CompareTo may throw if the right
-            // tag has another type.
-            if (objX != null && objY != null && objX is System.IComparable)
+            // Tags win over text, so columns filled by AddSubItem compare by their stored values
+            // when both are of one type; text tags, like tags of two types, take the text sort
+            // below, so autoParse still reads numbers from them.
+            if (objX != null && objY != null && objX is System.IComparable && !(objX is string) && objX.GetType() == objY.GetType())
             {
                 iResult = ((System.IComparable)objX).CompareTo(objY);
             }

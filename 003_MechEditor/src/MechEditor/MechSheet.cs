@@ -805,11 +805,11 @@ namespace MechEditor
             Rectangle hitsrect = new Rectangle(Width / 3, 350, Width / 3 - 50, 75);
             hitsrect.Offset(xLoc, yLoc);
 
-            Pen blackPen = new Pen(Brushes.Black, 3);
+            using Pen blackPen = new Pen(Brushes.Black, 3);
 
             hdc.DrawRectangle(blackPen, hitsrect);
 
-            Font engineFont = new Font(CritLocationFont, FontStyle.Bold);
+            using Font engineFont = new Font(CritLocationFont, FontStyle.Bold);
             hdc.DrawString("Engine Hits", engineFont, Brushes.Black, hitx, 360 + yLoc);
             for (int i = 0; i < 3; i++) {
                 hdc.DrawEllipse(blackPen, hitx + 80 + 17 * i, 360 + yLoc, 12, 12);

@@ -104,7 +104,7 @@ namespace UnitEditor {
 		int cur_y;
 		private void CreateUnitControl(Force theUnit, int indent) {
 			SubUnitDisplay sud = new SubUnitDisplay();
-			sud.Location = new Point(indent, cur_y);
+			sud.Location = new Point(indent, cur_y + AutoScrollPosition.Y);
 			sud.Size = GetControlSize(theUnit, indent);
 			
 			sud.TheUnit = theUnit;
@@ -151,7 +151,8 @@ namespace UnitEditor {
 			foreach (SubUnitDisplay display in displays) {
 				// Location.X holds the indent set at creation, so it is reused to size the width.
 				display.Size = GetControlSize(display.TheUnit, display.Location.X);
-				display.Location = new Point(display.Location.X, cur_y);
+				// cur_y counts from the top of the scrolled content, the location from the view.
+				display.Location = new Point(display.Location.X, cur_y + AutoScrollPosition.Y);
 				cur_y += display.Height + InterControlBuffer;
 			}
 			this.ResumeLayout();

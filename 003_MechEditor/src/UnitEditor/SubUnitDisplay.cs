@@ -24,6 +24,7 @@ namespace UnitEditor {
 		public SubUnitDisplay() {
 			InitializeComponent();
 			this.mechPilotCollectionDisplay1.SuccessfulDropCB += new MechPilotCollectionDisplay.SuccessfulDropDelegate(SuccessfulDrop);
+			mechPilotCollectionDisplay1.EditMechCB += new MechPilotCollectionDisplay.EditMechDelegate(EditMech);
 		}
 
 		public Force TheUnit {
@@ -34,9 +35,6 @@ namespace UnitEditor {
 				// Value must not be null, since Name is read before anything else.
 				nameLabel.Text = theUnit.Name;
 				this.mechPilotCollectionDisplay1.TheUnit = theUnit;
-				// Each assignment adds another EditMech handler to the same inner display, so
-				// setting TheUnit twice makes one edit fire EditMechCB twice.
-				mechPilotCollectionDisplay1.EditMechCB += new MechPilotCollectionDisplay.EditMechDelegate(EditMech);
 				this.ResumeLayout();
 			}
 		}
