@@ -141,7 +141,7 @@ namespace GearEditor
         /// </summary>
         private void editButton_Click(object sender, EventArgs e)
         {
-            var dialog = new VariableEdit<T>(theLookup);
+            using var dialog = new VariableEdit<T>(theLookup);
             dialog.ShowDialog();
         }
     }
