@@ -16,6 +16,9 @@ namespace ScenarioEditor
 		public UpdateControlDelegate UpdateCB;
 
 		private Unit contextUnit;
+		// The total row's bold font, made once and kept for every rebuild.
+		private Font totalRowFont;
+
 		public EditMechDelegate EditMechCB;
 
 		public ModifiedDelegate ModifiedCB;
@@ -229,7 +232,7 @@ namespace ScenarioEditor
 				this.theForce.TotalBV.ToString()
 			};
 			var listViewItem3 = new ListViewItem(array3);
-			listViewItem3.Font = new Font(listViewItem3.Font, FontStyle.Bold);
+			listViewItem3.Font = this.totalRowFont ??= new Font(listViewItem3.Font, FontStyle.Bold);
 			this.listView1.Items.Add(listViewItem3);
 		}
 
