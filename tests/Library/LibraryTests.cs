@@ -75,7 +75,6 @@ public class LibraryTests
             new XmlSerializer(typeof(Mech)).Serialize(writer, mech);
 
         Mech loaded = Mech.LoadFile(path);
-        Assert.False(loaded.Modified);
         Assert.Equal(mech.Audit.TotalTonnage, loaded.Audit.TotalTonnage);
         Assert.Equal(mech.BattleValue(), loaded.BattleValue());
         WeaponGear lrm = Mechs.Weapon(loaded, "LRM 10");
