@@ -61,7 +61,6 @@ namespace libmech.net
                 XmlSerializer serializer = new XmlSerializer(typeof(List<GearData>));
                 using TextWriter writer = new StreamWriter(source.FullEntryPath);
                 serializer.Serialize(writer, GearList[source]);
-                writer.Close();
             }
             // Clears the lookup so the next access rebuilds it from GearList.
             theGearLookup = null;

@@ -57,7 +57,6 @@ namespace libmech.net
             XmlSerializer mySerializer = new XmlSerializer( typeof( SerializableDictionary<string, SerializableDictionary<string, string>> ) );
             using FileStream fileReader = new FileStream( LibraryFileName, FileMode.Open, FileAccess.Read );
             graphics = (SerializableDictionary<string, SerializableDictionary<string, string>>)mySerializer.Deserialize( fileReader );
-            fileReader.Close();
         }
 
         /// <summary>
@@ -69,7 +68,6 @@ namespace libmech.net
             using TextWriter tw = new StreamWriter( LibraryFileName );
             XmlSerializer mySerializer = new XmlSerializer( typeof( SerializableDictionary<string, SerializableDictionary<string, string>> ) );
             mySerializer.Serialize( tw, graphics );
-            tw.Close();
         }
 
         #endregion

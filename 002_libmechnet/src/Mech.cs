@@ -110,7 +110,6 @@ namespace libmech.net
             Mech loadData = (Mech)serializer.Deserialize(reader);
             loadData.Update();
             loadData.Modified = false;
-            reader.Close();
 
 
             return loadData;

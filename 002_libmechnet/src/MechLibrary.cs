@@ -29,7 +29,6 @@ public class MechLibrary
             using var fileStream = new FileStream(LibraryPath, FileMode.Open, FileAccess.Read);
             theMechs = (SortableBindingList<MechLibraryEntry>)xmlSerializer.Deserialize(fileStream);
             theMechs.Sort(new BaseMechEntrySorter());
-            fileStream.Close();
         }
         else
         {
@@ -64,7 +63,6 @@ public class MechLibrary
         var xmlSerializer = new XmlSerializer(typeof(Mech));
         using TextWriter textWriter = new StreamWriter(path);
         xmlSerializer.Serialize(textWriter, theMech);
-        textWriter.Close();
         Save();
     }
 
@@ -94,7 +92,6 @@ public class MechLibrary
         using TextWriter textWriter = new StreamWriter(LibraryPath);
         var xmlSerializer = new XmlSerializer(typeof(SortableBindingList<MechLibraryEntry>));
         xmlSerializer.Serialize(textWriter, theMechs);
-        textWriter.Close();
     }
 
     public SortableBindingList<MechLibraryEntry> TheMechs => theMechs;

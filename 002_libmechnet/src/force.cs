@@ -262,7 +262,6 @@ namespace libmech.net
             using FileStream reader = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(TopForce));
             TopForce topForce = (TopForce)xmlSerializer.Deserialize(reader);
-            reader.Close();
             return topForce;
         }
 
