@@ -9,16 +9,16 @@ public class BaseMechEntrySorter : IComparer<MechLibraryEntry>
     /// </summary>
     public int Compare(MechLibraryEntry x, MechLibraryEntry y)
     {
-        var num = x.Tonnage.CompareTo(y.Tonnage);
-        if (num != 0)
+        var result = x.Tonnage.CompareTo(y.Tonnage);
+        if (result != 0)
         {
-            return num;
+            return result;
         }
 
-        num = x.Name.CompareTo(y.Name);
-        if (num != 0)
+        result = x.Name.CompareTo(y.Name);
+        if (result != 0)
         {
-            return num;
+            return result;
         }
 
         return x.Variant.CompareTo(y.Variant);

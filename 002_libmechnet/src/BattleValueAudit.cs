@@ -54,26 +54,24 @@ public class BattleValueAudit
         foreach (var theLocation in Location.GearLocations)
         {
             if (!theMech.ExplosiveLocation(theLocation)) continue;
+            var l = theMech.LocationData[theLocation];
+            for (var j = 0; j < l.Crits.Count; j++)
             {
-                var l = theMech.LocationData[theLocation];
-                for (var j = 0; j < l.Crits.Count; j++)
+                var mc = l.Crits[j];
+                var theGear = mc.TheGear;
+                if (theGear == null)
+                    continue;
+
+                // A Gauss weapon is checked per crit slot, so a weapon spread over several
+                // slots is counted once per slot.
+                if (theGear is WeaponGear theWeaponGear && theWeaponGear.TheData.Category == WeaponCategory.Gauss)
                 {
-                    var mc = l.Crits[j];
-                    var theGear = mc.TheGear;
-                    if (theGear == null)
-                        continue;
+                    gaussCrits.Add(new BVExplosiveCrit(theLocation, mc));
+                }
 
-                    // A Gauss weapon is checked per crit slot, so a weapon spread over several
-                    // slots is counted once per slot.
-                    if (theGear is WeaponGear theWeaponGear && theWeaponGear.TheData.Category == WeaponCategory.Gauss)
-                    {
-                        gaussCrits.Add(new BVExplosiveCrit(theLocation, mc));
-                    }
-
-                    if (theGear is AmmoGear { TheData.Explosive: true })
-                    {
-                        ammoCrits.Add(new BVExplosiveCrit(theLocation, mc));
-                    }
+                if (theGear is AmmoGear { TheData.Explosive: true })
+                {
+                    ammoCrits.Add(new BVExplosiveCrit(theLocation, mc));
                 }
             }
         }
@@ -86,24 +84,24 @@ public class BattleValueAudit
         }
 
         weapons = new List<BVWeaponData>();
-        foreach (var theGear3 in theMech.TheGear)
+        foreach (var theGear in theMech.TheGear)
         {
             // Weapons with zero heat are left out here and counted later as other equipment at
             // full value, never halved.
-            if (theGear3 is WeaponGear gearA && Gear.HeatGeneration(theGear3) != 0 && !gearA.TheData.BVDefensive)
+            if (theGear is WeaponGear theWeaponGear && Gear.HeatGeneration(theGear) != 0 && !theWeaponGear.TheData.BVDefensive)
             {
                 // Each copy of a stacked weapon gets its own row, so a Count of 3 sorts three
                 // entries.
-                for (var l = 0; l < gearA.Count; l++)
+                for (var k = 0; k < theWeaponGear.Count; k++)
                 {
-                    var gearBV = GetGearBV(theGear3);
-                    var newWeapon = new BVWeaponData(gearA.ToString(), Gear.HeatGeneration(theGear3), gearA.RearFiring, gearBV, gearA.UsesTC);
+                    var gearBV = GetGearBV(theGear);
+                    var newWeapon = new BVWeaponData(theWeaponGear.ToString(), Gear.HeatGeneration(theGear), theWeaponGear.RearFiring, gearBV, theWeaponGear.UsesTC);
                     var theIndex = 0;
                     // Keeps the list sorted by BV, highest first; on a tie a rear-firing weapon
                     // goes ahead of existing equal entries.
                     for (; theIndex < weapons.Count; theIndex++)
                     {
-                        if (gearBV > weapons[theIndex].BV || (gearBV == weapons[theIndex].BV && gearA.RearFiring))
+                        if (gearBV > weapons[theIndex].BV || (gearBV == weapons[theIndex].BV && theWeaponGear.RearFiring))
                         {
                             break;
                         }
@@ -137,20 +135,20 @@ public class BattleValueAudit
 
         otherEquipment = new List<BVOtherData>();
         otherBV = 0f;
-        foreach (IGear theGear2 in theMech.TheGear)
+        foreach (IGear theGear in theMech.TheGear)
         {
-            if (theGear2 is WeaponGear theWeaponGear)
+            if (theGear is WeaponGear theWeaponGear)
             {
                 if (theWeaponGear.TheData.BVDefensive)
                 {
                     continue;
                 }
 
-                if (Gear.HeatGeneration(theGear2) == 0)
+                if (Gear.HeatGeneration(theGear) == 0)
                 {
                     for (var k = 0; k < theWeaponGear.Count; k++)
                     {
-                        var newEquipment = new BVOtherData(theWeaponGear.Name, GetGearBV(theGear2));
+                        var newEquipment = new BVOtherData(theWeaponGear.Name, GetGearBV(theGear));
                         otherEquipment.Add(newEquipment);
                         otherBV += newEquipment.BV;
                     }
@@ -165,7 +163,7 @@ public class BattleValueAudit
 
             // Only non-defensive equipment passes; defensive equipment was already summed in the
             // defensive gear total.
-            if (theGear2 is not EquipmentGear { TheData.BVDefensive: false } theEquipmentGear) continue;
+            if (theGear is not EquipmentGear { TheData.BVDefensive: false } theEquipmentGear) continue;
             var newData = new BVOtherData(theEquipmentGear.Name, theEquipmentGear.TheData.BV);
             otherEquipment.Add(newData);
             otherBV += newData.BV;
@@ -175,9 +173,9 @@ public class BattleValueAudit
     private float GetGearBV(IGear theGear)
     {
         var result = 0f;
-        if (theGear is IBVGear num)
+        if (theGear is IBVGear bvGear)
         {
-            result = num.BV;
+            result = bvGear.BV;
         }
 
         return result;
@@ -235,10 +233,10 @@ public class BattleValueAudit
     {
         get
         {
-            float result;
+            var result = ArmorValue + InternalStructureValue + GyroValue + defensiveGearBVTotal - ExplosionPoints;
             // Floored at 1 so heavy explosive penalties can never make the defensive side zero or
             // negative.
-            if ((result = ArmorValue + InternalStructureValue + GyroValue + defensiveGearBVTotal - ExplosionPoints) < 1f)
+            if (result < 1f)
             {
                 result = 1f;
             }
@@ -266,13 +264,13 @@ public class BattleValueAudit
     {
         get
         {
-            var num = 0;
-            foreach (var bvdefensiveModifiers in otherDefensiveModifiers)
+            var total = 0;
+            foreach (var modifier in otherDefensiveModifiers)
             {
-                num += bvdefensiveModifiers.Modifier;
+                total += modifier.Modifier;
             }
 
-            return num;
+            return total;
         }
     }
 
@@ -283,8 +281,7 @@ public class BattleValueAudit
         get
         {
             // Example: a total modifier of 3 gives 1.3.
-            var result = (TotalDefensiveModifier * 0.1f) + 1f;
-            return result;
+            return (TotalDefensiveModifier * 0.1f) + 1f;
         }
     }
 
@@ -345,18 +342,18 @@ public class BattleValueAudit
     {
         get
         {
-            var num = 0;
+            var points = 0;
             if (theMech.MASC)
             {
-                num++;
+                points++;
             }
 
             if (theMech.TSM)
             {
-                num++;
+                points++;
             }
 
-            return num;
+            return points;
         }
     }
 
@@ -372,10 +369,8 @@ public class BattleValueAudit
     {
         get
         {
-            var defensiveSpeedFactor = DefensiveTotal;
-            var offensiveSpeedFactor = OffensiveBV;
             // Halves round away from zero, so 1234.5 becomes 1235.
-            return (int)Math.Round(defensiveSpeedFactor + offensiveSpeedFactor, MidpointRounding.AwayFromZero);
+            return (int)Math.Round(DefensiveTotal + OffensiveBV, MidpointRounding.AwayFromZero);
         }
     }
 

@@ -55,26 +55,26 @@ public class EquipmentGear : StandardGear, IXmlSerializable, IBVGear
     public void ReadXml(XmlReader reader)
     {
         reader.ReadStartElement("Equipment");
-        var xmlSerializer = new XmlSerializer(typeof(TechBase));
-        var theLevel = (TechBase)xmlSerializer.Deserialize(reader);
+        var techSerializer = new XmlSerializer(typeof(TechBase));
+        var tech = (TechBase)techSerializer.Deserialize(reader);
         reader.ReadStartElement("Name");
-        var text = reader.ReadString();
+        var name = reader.ReadString();
         reader.ReadEndElement();
         // The stored tech base and name must match a known gear entry for the data to resolve.
-        theData = Gear.FindGear(text, theLevel);
-        var xmlSerializer2 = new XmlSerializer(typeof(Location));
-        theLocation = (Location)xmlSerializer2.Deserialize(reader);
+        theData = Gear.FindGear(name, tech);
+        var locationSerializer = new XmlSerializer(typeof(Location));
+        theLocation = (Location)locationSerializer.Deserialize(reader);
         reader.ReadEndElement();
     }
 
     public void WriteXml(XmlWriter writer)
     {
         writer.WriteStartElement("Equipment");
-        var xmlSerializer = new XmlSerializer(typeof(TechBase));
-        xmlSerializer.Serialize(writer, theData.Tech);
+        var techSerializer = new XmlSerializer(typeof(TechBase));
+        techSerializer.Serialize(writer, theData.Tech);
         writer.WriteElementString("Name", theData.Name);
-        var xmlSerializer2 = new XmlSerializer(typeof(Location));
-        xmlSerializer2.Serialize(writer, theLocation);
+        var locationSerializer = new XmlSerializer(typeof(Location));
+        locationSerializer.Serialize(writer, theLocation);
         writer.WriteEndElement();
     }
 

@@ -50,11 +50,11 @@ public class GearType : IComparable<GearType>
 
     private GearTypes ParseType(string typeName)
     {
-        foreach (var gearTypes in typeNameLookup.Keys)
+        foreach (var gearType in typeNameLookup.Keys)
         {
-            if (typeNameLookup[gearTypes] == typeName)
+            if (typeNameLookup[gearType] == typeName)
             {
-                return gearTypes;
+                return gearType;
             }
         }
 
@@ -79,11 +79,6 @@ public class GearType : IComparable<GearType>
 
     public override bool Equals(object obj)
     {
-        if (obj is not GearType)
-        {
-            return false;
-        }
-
         if (obj is not GearType gearType)
         {
             return false;

@@ -196,7 +196,7 @@ namespace libmech.net
         /// </summary>
         public decimal Weight(Mech theMech)
         {
-            decimal baseWeight = (decimal)Math.Ceiling((decimal)theMech.Engine.Rating / 100);
+            decimal baseWeight = Math.Ceiling((decimal)theMech.Engine.Rating / 100);
             decimal mult = 1.0m;
             if (theType == GyroTypes.Compact)
             {
@@ -222,19 +222,19 @@ namespace libmech.net
         {
             if (theType == GyroTypes.Standard)
             {
-                return (int)(Weight(theMech) * (decimal)300000);
+                return (int)(Weight(theMech) * 300000);
             }
             else if (theType == GyroTypes.Compact)
             {
-                return (int)(Weight(theMech) * (decimal)400000);
+                return (int)(Weight(theMech) * 400000);
             }
             else if (theType == GyroTypes.HeavyDuty)
             {
-                return (int)(Weight(theMech) * (decimal)500000);
+                return (int)(Weight(theMech) * 500000);
             }
             else if (theType == GyroTypes.XL)
             {
-                return (int)(Weight(theMech) * (decimal)750000);
+                return (int)(Weight(theMech) * 750000);
             }
             throw new ArgumentException("Unknown Gyro Type");
         }

@@ -136,15 +136,15 @@ namespace libmech.net
                 // that, 2. Needs theMech to be set.
                 if (theMech.Tonnage <= 55)
                 {
-                    return (decimal)0.5;
+                    return 0.5m;
                 }
                 else if (theMech.Tonnage <= 85)
                 {
-                    return (decimal)1;
+                    return 1m;
                 }
                 else
                 {
-                    return (decimal)2;
+                    return 2m;
                 }
             }
         }
@@ -187,7 +187,7 @@ namespace libmech.net
 
         public decimal GetWeight()
         {
-            return weightPerJet * (decimal)numJets;
+            return weightPerJet * numJets;
         }
 
         public int GetCrits()

@@ -13,14 +13,14 @@ namespace libmech.net;
 /// </summary>
 public class MechLibrary
 {
-    public MechLibrary(string DataDirectory, string libraryFileName)
+    public MechLibrary(string dataDirectory, string libraryFileName)
     {
-        Init(DataDirectory, libraryFileName);
+        Init(dataDirectory, libraryFileName);
     }
 
-    private void Init(string DataDirectory, string libraryFileName)
+    private void Init(string dataDirectory, string libraryFileName)
     {
-        dataDirectory = DataDirectory;
+        this.dataDirectory = dataDirectory;
         this.libraryFileName = libraryFileName;
         var fileInfo = new FileInfo(LibraryPath);
         if (fileInfo.Exists)
@@ -52,10 +52,10 @@ public class MechLibrary
         mle.FileName = TruncatedMechFileName(mle);
         var path = MechFileName(mle);
         // An existing entry with the same name and variant is replaced, not duplicated.
-        var mechLibraryEntry = FindMech(mle.Name, mle.Variant);
-        if (mechLibraryEntry != null)
+        var existing = FindMech(mle.Name, mle.Variant);
+        if (existing != null)
         {
-            theMechs.Remove(mechLibraryEntry);
+            theMechs.Remove(existing);
         }
 
         // The list change has already saved once; the Save below writes it again.
@@ -76,9 +76,9 @@ public class MechLibrary
     private string MechFileName(MechLibraryEntry mle)
     {
         Directory.CreateDirectory(MechPath);
-        var text = MechPath + Path.DirectorySeparatorChar + mle.Name;
-        Directory.CreateDirectory(text);
-        return text + Path.DirectorySeparatorChar + mle.Variant;
+        var nameFolder = MechPath + Path.DirectorySeparatorChar + mle.Name;
+        Directory.CreateDirectory(nameFolder);
+        return nameFolder + Path.DirectorySeparatorChar + mle.Variant;
     }
 
     private string TruncatedMechFileName(MechLibraryEntry mle)
@@ -116,9 +116,9 @@ public class MechLibrary
         return Mech.LoadFile(mechFileName);
     }
 
-    public void DeleteMech(MechLibraryEntry SelectedMech)
+    public void DeleteMech(MechLibraryEntry mle)
     {
-        theMechs.Remove(SelectedMech);
+        theMechs.Remove(mle);
     }
 
     public bool MechExists(MechLibraryEntry mle)
@@ -141,7 +141,7 @@ public class MechLibrary
 
     public SortableBindingList<MechLibraryEntry> FilterMechs(string name, string variant, string sourceBook, int tonsLow, int tonsHigh, TechBase tech, int bvLow, int bvHigh)
     {
-        var sortableBindingList = new SortableBindingList<MechLibraryEntry>();
+        var filtered = new SortableBindingList<MechLibraryEntry>();
         foreach (var mechLibraryEntry in theMechs)
         {
             if (name == null || StringHelper.ContainsInsensitive(mechLibraryEntry.Name, name))
@@ -160,7 +160,7 @@ public class MechLibrary
                             {
                                 if (bvLow == -1 || bvHigh == -1 || (mechLibraryEntry.BV >= bvLow && mechLibraryEntry.BV <= bvHigh))
                                 {
-                                    sortableBindingList.Add(mechLibraryEntry);
+                                    filtered.Add(mechLibraryEntry);
                                 }
                             }
                         }
@@ -171,11 +171,11 @@ public class MechLibrary
 
         // Deleting from the filtered list removes SelectedMech from the master list, so it must be
         // set before the delete.
-        sortableBindingList.ListChanged += ret_ListChanged;
-        return sortableBindingList;
+        filtered.ListChanged += filtered_ListChanged;
+        return filtered;
     }
 
-    private void ret_ListChanged(object sender, ListChangedEventArgs e)
+    private void filtered_ListChanged(object sender, ListChangedEventArgs e)
     {
         if (e.ListChangedType == ListChangedType.ItemDeleted)
         {

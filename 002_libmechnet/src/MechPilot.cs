@@ -43,14 +43,14 @@ public class MechPilot : Unit
         get
         {
             // With no pilot the multiplier stays 1.
-            var num = 1f;
+            var multiplier = 1f;
             if (ThePilot != null)
             {
-                num = GameRules.BVSkillMultiplier(ThePilot.Gunnery, ThePilot.Piloting);
+                multiplier = GameRules.BVSkillMultiplier(ThePilot.Gunnery, ThePilot.Piloting);
             }
 
             // Truncates toward zero instead of rounding.
-            return (int)(BaseBV * num);
+            return (int)(BaseBV * multiplier);
         }
     }
 

@@ -44,7 +44,7 @@ namespace libmech.net
         }
 
         /// <summary>
-        /// Overloaded ToString() -- retturns:
+        /// Overloaded ToString() -- returns:
         /// Name (Gunnery / Piloting)
         /// </summary>
         /// <returns>Name (Gunnery / Piloting)</returns>
@@ -91,11 +91,11 @@ namespace libmech.net
             // Copies by an XML round trip. Only public read/write properties carry over (Name,
             // Piloting, Gunnery, Graphic). SkillString has no setter and is skipped.
             MemoryStream stream = new MemoryStream();
-            XmlSerializer Serializer = new XmlSerializer(typeof(Pilot));
-            Serializer.Serialize(stream, oldPilot);
+            XmlSerializer serializer = new XmlSerializer(typeof(Pilot));
+            serializer.Serialize(stream, oldPilot);
             // Rewind before reading back. Otherwise Deserialize starts at the end of the stream.
             stream.Seek(0, SeekOrigin.Begin);
-            return (Pilot)Serializer.Deserialize(stream);
+            return (Pilot)serializer.Deserialize(stream);
         }
 
     }

@@ -10,9 +10,6 @@ namespace libmech.net
     /// </summary>
     class StandardStructure : IGear
     {
-        /// <summary>
-        /// Holds a place among the mech's gear so that structure weight is counted.
-        /// </summary>
         private Mech theMech;
 
         public StandardStructure(Mech theMech)

@@ -40,11 +40,11 @@ namespace libmech.net
             decimal retVal;
             if (Tech == TechBase.IS)
             {
-                retVal = (decimal)Math.Ceiling(totalWeight / 4m);
+                retVal = Math.Ceiling(totalWeight / 4m);
             }
             else
             {
-                retVal = (decimal)Math.Ceiling(totalWeight / 5m);
+                retVal = Math.Ceiling(totalWeight / 5m);
             }
 
             return retVal;
