@@ -9,7 +9,7 @@ namespace GearEditor
         #region Public properties
 
         /// <summary>
-        /// Raised while TheLookup fills the radios, so radio_CheckedChanged does not write the
+        /// Set while TheLookup fills the radios, so radio_CheckedChanged does not write the
         /// half-loaded state back into the lookup.
         /// </summary>
         private bool setting = false;
