@@ -58,7 +58,7 @@ namespace UnitEditor {
 		/// <summary>
 		/// The owner is told after the flag flips, so MinimizeCB receives the new state.
 		/// </summary>
-		private void button1_Click(object sender, EventArgs e) {
+		private void minimizeButton_Click(object sender, EventArgs e) {
 			Minimized = !Minimized;
 			if (MinimizeCB != null) {
 				MinimizeCB(theUnit, Minimized);
@@ -68,9 +68,9 @@ namespace UnitEditor {
 
 		private void SetButtonGraphic() {
 			if (Minimized) {
-				this.button1.Image = MechEditor.Properties.Resources.ExpandPanel;
+				this.minimizeButton.Image = MechEditor.Properties.Resources.ExpandPanel;
 			} else {
-				this.button1.Image = MechEditor.Properties.Resources.ClosePanel;
+				this.minimizeButton.Image = MechEditor.Properties.Resources.ClosePanel;
 			}
 		}
 

@@ -48,25 +48,25 @@ namespace UnitEditor
 
             int curVert = MechPilotCollectionDisplay.VerticalBuffer;
             int curHoriz = MechPilotCollectionDisplay.HorizontalBuffer;
-            foreach(var s in theUnit.Units)
+            foreach(var unit in theUnit.Units)
             {
-                MechPilotControl suc = new MechPilotControl();
-                suc.Location = new Point(curHoriz, curVert);
-                suc.AutoSize = true;
-                suc.TheMechPilot = s;
-                suc.SuccessfulDropCB += SuccessfulDrop;
-                suc.ModifiedCB += Modified;
-                suc.EditMechCB += EditMech;
-                Controls.Add(suc);
+                MechPilotControl card = new MechPilotControl();
+                card.Location = new Point(curHoriz, curVert);
+                card.AutoSize = true;
+                card.TheMechPilot = unit;
+                card.SuccessfulDropCB += SuccessfulDrop;
+                card.ModifiedCB += Modified;
+                card.EditMechCB += EditMech;
+                Controls.Add(card);
                 // Wrap check uses the just-placed card's width as the next card's width, so cards
                 // of uneven size can overrun the edge.
-                curHoriz += suc.Width + MechPilotCollectionDisplay.HorizontalBuffer;
+                curHoriz += card.Width + MechPilotCollectionDisplay.HorizontalBuffer;
                 // Example: Width 354, cards 100 wide: after three cards curHoriz is 320, 320+100 >
                 // 354, so the fourth starts a new row.
-                if ((curHoriz + suc.Width) > this.Width)
+                if ((curHoriz + card.Width) > this.Width)
                 {
                     curHoriz = HorizontalBuffer;
-                    curVert += suc.Height + MechPilotCollectionDisplay.VerticalBuffer;
+                    curVert += card.Height + MechPilotCollectionDisplay.VerticalBuffer;
                 }
             }
             
@@ -79,7 +79,7 @@ namespace UnitEditor
                 EditMechCB(mp);            
         }
 
-        private void SubUnitDisplay_DragEnter(object sender, DragEventArgs e)
+        private void MechPilotCollectionDisplay_DragEnter(object sender, DragEventArgs e)
         {
             // Anything not carrying a UnitDragInfo is refused.
             e.Effect = DragDropEffects.None;
@@ -88,7 +88,7 @@ namespace UnitEditor
             e.Effect = DragDropEffects.Move;
         }
 
-        private void SubUnitDisplay_DragDrop(object sender, DragEventArgs e)
+        private void MechPilotCollectionDisplay_DragDrop(object sender, DragEventArgs e)
         {
 
             UnitDragInfo downInfo;
@@ -102,7 +102,7 @@ namespace UnitEditor
         }
 
 
-        void SubUnitDisplay_SizeChanged(object sender, EventArgs e)
+        void MechPilotCollectionDisplay_SizeChanged(object sender, EventArgs e)
         {
             UpdateDisplay();
         }

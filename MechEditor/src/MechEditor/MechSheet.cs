@@ -109,7 +109,7 @@ namespace MechEditor
 									   226, 234 };
 
             /* tested with Summoner */
-            int[] ArmorPipXSummmoner = {142, 134, 150, 126, 158, 118, 166, 142, 134, 150, 126, 158, 118, 166, 142, 134, 150, 126, 158,
+            int[] ArmorPipXSummoner = {142, 134, 150, 126, 158, 118, 166, 142, 134, 150, 126, 158, 118, 166, 142, 134, 150, 126, 158,
 									   118, 166, 142, 134, 150, 126, 158, 118, 166, 142, 134, 150, 126, 158, 118, 166, 142, 134, 150,
 									   126, 158, 118, 166, 142, 134, 150, 126, 158, 118, 166, 142, 134, 150, 126, 158, 118, 166, 142,
 									   134, 150, 126, 158, 118 };
@@ -126,7 +126,7 @@ namespace MechEditor
                 ArmorTextLocations[Location.CenterTorso] = new PointF(140, 284);
             }
             else {
-                ArmorPipXLocations[Location.CenterTorso] = (int[])ArmorPipXSummmoner.Clone();
+                ArmorPipXLocations[Location.CenterTorso] = (int[])ArmorPipXSummoner.Clone();
                 ArmorPipYLocations[Location.CenterTorso] = (int[])ArmorPipYSummoner.Clone();
                 ArmorTextLocations[Location.CenterTorso] = new PointF(139, 271);
             }
@@ -912,8 +912,7 @@ namespace MechEditor
                 textSquare.X = xLoc + 100 + 20 + (25 * i);
                 hdc.DrawRectangle(Pens.Black, textSquare);
 
-                int newInt = i + 1;
-                hdc.DrawString(newInt.ToString(), TextFont, Brushes.Black, textSquare.X + 6, currentY);
+                hdc.DrawString((i + 1).ToString(), TextFont, Brushes.Black, textSquare.X + 6, currentY);
             }
 
             currentY += (int)defSize.Height;
@@ -925,13 +924,12 @@ namespace MechEditor
             // Each label lines up with the hit box above it, at the same index. The X offsets
             // centre a 1-character label at 6 pixels in and a 2-character label at 1 pixel in.
             string[] codeSquares = { "3", "5", "7", "10", "11", "XX" };
-            // Despite its name, this array holds X offsets within each 25-pixel box.
-            int[] yCodeOffset = { 6, 6, 6, 1, 1, 1 };
+            int[] xCodeOffset = { 6, 6, 6, 1, 1, 1 };
 
             for (int i = 0; i < 6; i++) {
                 textSquare.X = xLoc + 100 + 20 + (25 * i);
                 hdc.DrawRectangle(Pens.Black, textSquare);
-                hdc.DrawString(codeSquares[i], TextFont, Brushes.Black, textSquare.X + yCodeOffset[i], currentY);
+                hdc.DrawString(codeSquares[i], TextFont, Brushes.Black, textSquare.X + xCodeOffset[i], currentY);
             }
             currentY += (int)defSize.Height + 10;
 

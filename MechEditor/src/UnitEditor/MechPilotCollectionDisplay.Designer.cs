@@ -38,9 +38,9 @@ namespace UnitEditor
             this.AutoScroll = true;
             this.Name = "SubUnitDisplay";
             this.Size = new System.Drawing.Size(354, 353);
-            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.SubUnitDisplay_DragDrop);
-            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.SubUnitDisplay_DragEnter);
-            this.SizeChanged += new System.EventHandler(this.SubUnitDisplay_SizeChanged);
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.MechPilotCollectionDisplay_DragDrop);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.MechPilotCollectionDisplay_DragEnter);
+            this.SizeChanged += new System.EventHandler(this.MechPilotCollectionDisplay_SizeChanged);
             this.ResumeLayout(false);
 
         }

@@ -12,7 +12,7 @@ namespace UnitEditor {
 		private void InitializeComponent() {
 			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
 			this.nameLabel = new System.Windows.Forms.Label();
-			this.button1 = new System.Windows.Forms.Button();
+			this.minimizeButton = new System.Windows.Forms.Button();
 			this.mechPilotCollectionDisplay1 = new MechPilotCollectionDisplay();
 			this.tableLayoutPanel1.SuspendLayout();
 			this.SuspendLayout();
@@ -24,7 +24,7 @@ namespace UnitEditor {
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
 			this.tableLayoutPanel1.Controls.Add(this.mechPilotCollectionDisplay1, 0, 1);
 			this.tableLayoutPanel1.Controls.Add(this.nameLabel, 0, 0);
-			this.tableLayoutPanel1.Controls.Add(this.button1, 1, 0);
+			this.tableLayoutPanel1.Controls.Add(this.minimizeButton, 1, 0);
 			this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
 			this.tableLayoutPanel1.Name = "tableLayoutPanel1";
@@ -48,17 +48,17 @@ namespace UnitEditor {
 			this.nameLabel.Text = "Unit Name";
 			this.nameLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// button1
+			// minimizeButton
 			// 
-			this.button1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.button1.Image = global::MechEditor.Properties.Resources.ClosePanel;
-			this.button1.Location = new System.Drawing.Point(520, 2);
-			this.button1.Margin = new System.Windows.Forms.Padding(2);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(16, 16);
-			this.button1.TabIndex = 2;
-			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.minimizeButton.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.minimizeButton.Image = global::MechEditor.Properties.Resources.ClosePanel;
+			this.minimizeButton.Location = new System.Drawing.Point(520, 2);
+			this.minimizeButton.Margin = new System.Windows.Forms.Padding(2);
+			this.minimizeButton.Name = "minimizeButton";
+			this.minimizeButton.Size = new System.Drawing.Size(16, 16);
+			this.minimizeButton.TabIndex = 2;
+			this.minimizeButton.UseVisualStyleBackColor = true;
+			this.minimizeButton.Click += new System.EventHandler(this.minimizeButton_Click);
 			// 
 			// mechPilotCollectionDisplay1
 			// 
@@ -91,6 +91,6 @@ namespace UnitEditor {
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
 		private MechPilotCollectionDisplay mechPilotCollectionDisplay1;
 		private System.Windows.Forms.Label nameLabel;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button minimizeButton;
 	}
 }
