@@ -132,7 +132,7 @@ namespace ScenarioEditor
 		public void RefreshList()
 		{
 			this.SetList();
-			this.UpdateCB.Invoke();
+			this.UpdateCB();
 		}
 
 		public int TotalBV
@@ -168,19 +168,19 @@ namespace ScenarioEditor
 				return;
 			}
 
-			foreach (Unit current2 in this.theForce.Units)
+			foreach (Unit unit in this.theForce.Units)
 			{
 				// Cell order must match the nine list view columns: Mech, Tonnage, Base BV, Pilot,
 				// Pilot Skill, Adjusted BV, C3, C3 BV, Total BV. Indexes 6 to 8 are filled in
 				// below.
-				string[] array = new[]
+				string[] cells = new[]
 				{
-					current2.Name,
-					current2.Tonnage.ToString(),
-					current2.BaseBV.ToString(),
-					current2.CrewName,
-					current2.SkillString,
-					current2.AdjustedBV.ToString(),
+					unit.Name,
+					unit.Tonnage.ToString(),
+					unit.BaseBV.ToString(),
+					unit.CrewName,
+					unit.SkillString,
+					unit.AdjustedBV.ToString(),
 					"",
 					"",
 					""
@@ -188,22 +188,22 @@ namespace ScenarioEditor
 				// A unit's total is its adjusted BV plus the force-wide C3 value, and only when
 				// the unit has C3. For example, adjusted 1200 with a C3 value of 150 gives 1350;
 				// without C3 it stays 1200.
-				int num = current2.AdjustedBV;
-				if (current2.HasC3 != C3Types.NoC3)
+				int total = unit.AdjustedBV;
+				if (unit.HasC3 != C3Types.NoC3)
 				{
-					array[6] = "Y";
-					array[7] = this.theForce.C3Value.ToString();
-					num += this.theForce.C3Value;
+					cells[6] = "Y";
+					cells[7] = this.theForce.C3Value.ToString();
+					total += this.theForce.C3Value;
 				}
-				array[8] = num.ToString();
-				var listViewItem = new ListViewItem(array) {Tag = current2};
-				this.listView1.Items.Add(listViewItem);
+				cells[8] = total.ToString();
+				var row = new ListViewItem(cells) {Tag = unit};
+				this.listView1.Items.Add(row);
 			}
 			// The tag missile row appears only for a positive value and carries no Tag, so
 			// right-clicking it opens no menu.
 			if (this.theForce.TagValue > 0)
 			{
-				string[] array2 = new[]
+				string[] tagCells = new[]
 				{
 					"Tag Missiles",
 					"",
@@ -215,11 +215,11 @@ namespace ScenarioEditor
 					"",
 					this.theForce.TagValue.ToString()
 				};
-				var listViewItem2 = new ListViewItem(array2);
-				this.listView1.Items.Add(listViewItem2);
+				var tagRow = new ListViewItem(tagCells);
+				this.listView1.Items.Add(tagRow);
 			}
 			// The total row also has no Tag and can't be edited or removed from the context menus.
-			var array3 = new[]
+			var totalCells = new[]
 			{
 				"Total",
 				this.theForce.TonnageTotal.ToString(),
@@ -231,9 +231,9 @@ namespace ScenarioEditor
 				this.theForce.C3.ToString(),
 				this.theForce.TotalBV.ToString()
 			};
-			var listViewItem3 = new ListViewItem(array3);
-			listViewItem3.Font = this.totalRowFont ??= new Font(listViewItem3.Font, FontStyle.Bold);
-			this.listView1.Items.Add(listViewItem3);
+			var totalRow = new ListViewItem(totalCells);
+			totalRow.Font = this.totalRowFont ??= new Font(totalRow.Font, FontStyle.Bold);
+			this.listView1.Items.Add(totalRow);
 		}
 
 		/// <summary>
@@ -286,10 +286,10 @@ namespace ScenarioEditor
 			}
 			// A dropped force is flattened, so its units and those of all its subforces join this
 			// force directly.
-			var theUnit = e.Data.GetData(typeof(Force)) as Force ?? e.Data.GetData(typeof(TopForce)) as Force;
-			if (theUnit != null)
+			var droppedForce = e.Data.GetData(typeof(Force)) as Force ?? e.Data.GetData(typeof(TopForce)) as Force;
+			if (droppedForce != null)
 			{
-				this.AddUnitMechs(theUnit);
+				this.AddUnitMechs(droppedForce);
 				this.SetList();
 				this.SetModified();
 			}
@@ -303,13 +303,13 @@ namespace ScenarioEditor
 		/// </summary>
 		private void AddUnitMechs(Force theUnit)
 		{
-			foreach (Unit current in theUnit.Units)
+			foreach (Unit unit in theUnit.Units)
 			{
-				this.theForce.AddUnit(current);
+				this.theForce.AddUnit(unit);
 			}
-			foreach (Force current2 in theUnit.SubForces)
+			foreach (Force subForce in theUnit.SubForces)
 			{
-				this.AddUnitMechs(current2);
+				this.AddUnitMechs(subForce);
 			}
 		}
 
@@ -317,7 +317,7 @@ namespace ScenarioEditor
 		{
 			if (this.UpdateCB != null)
 			{
-				this.UpdateCB.Invoke();
+				this.UpdateCB();
 			}
 		}
 
@@ -390,8 +390,7 @@ namespace ScenarioEditor
 				pilot = Pilot.Copy(mechPilot.ThePilot);
 			}
 			var editPilotDialog = new EditPilotDialog(pilot);
-			DialogResult dialogResult = editPilotDialog.ShowDialog();
-			if (dialogResult == DialogResult.Cancel)
+			if (editPilotDialog.ShowDialog() == DialogResult.Cancel)
 			{
 				return;
 			}
@@ -437,15 +436,14 @@ namespace ScenarioEditor
 			var openFileDialog = new OpenFileDialog();
 			openFileDialog.Filter = "Mech Files (*.mech)|*.mech|All Files (*.*)|*.*";
 			openFileDialog.FilterIndex = 0;
-			DialogResult dialogResult = openFileDialog.ShowDialog();
-			if (dialogResult == DialogResult.Cancel)
+			if (openFileDialog.ShowDialog() == DialogResult.Cancel)
 			{
 				return;
 			}
 			Mech mech = Mech.LoadFile(openFileDialog.FileName);
-			var item = new MechPilot();
-			item.TheMech = mech;
-			this.theForce.AddUnit(item);
+			var newUnit = new MechPilot();
+			newUnit.TheMech = mech;
+			this.theForce.AddUnit(newUnit);
 			this.SetList();
 			this.SetModified();
 			this.UpdateControl();
@@ -457,62 +455,61 @@ namespace ScenarioEditor
 		/// </summary>
 		static ScenarioListForceControl()
 		{
-			ScenarioListForceControl.unitString = "Unit";
-			ScenarioListForceControl.tonnageString = "Tonnage";
-			ScenarioListForceControl.baseBVString = "Base BV";
-			ScenarioListForceControl.pilotSpacerString = "";
-			ScenarioListForceControl.pilotString = "Crew";
-			ScenarioListForceControl.pilotSkillString = "Crew Skill";
-			ScenarioListForceControl.adjustedBVString = "Adjusted BV";
-			ScenarioListForceControl.c3String = "C3";
-			ScenarioListForceControl.c3BVString = "C3 BV";
-			ScenarioListForceControl.totalString = "Total";
+			unitString = "Unit";
+			tonnageString = "Tonnage";
+			baseBVString = "Base BV";
+			pilotSpacerString = "";
+			pilotString = "Crew";
+			pilotSkillString = "Crew Skill";
+			adjustedBVString = "Adjusted BV";
+			c3String = "C3";
+			c3BVString = "C3 BV";
+			totalString = "Total";
 			// Each name is also the key into colStarts and colWidths, so every column name must be
 			// unique. This array has ten columns against the list view's nine because it includes
 			// the narrow spacer before the crew column.
-			ScenarioListForceControl.columns = new[]
+			columns = new[]
 			{
-				ScenarioListForceControl.unitString,
-				ScenarioListForceControl.tonnageString,
-				ScenarioListForceControl.baseBVString,
-				ScenarioListForceControl.pilotSpacerString,
-				ScenarioListForceControl.pilotString,
-				ScenarioListForceControl.pilotSkillString,
-				ScenarioListForceControl.adjustedBVString,
-				ScenarioListForceControl.c3String,
-				ScenarioListForceControl.c3BVString,
-				ScenarioListForceControl.totalString
+				unitString,
+				tonnageString,
+				baseBVString,
+				pilotSpacerString,
+				pilotString,
+				pilotSkillString,
+				adjustedBVString,
+				c3String,
+				c3BVString,
+				totalString
 			};
-			ScenarioListForceControl.initColumnData();
+			initColumnData();
 		}
 
 		private static void initColumnData()
 		{
-			ScenarioListForceControl.tableHeaderFont = new Font("Arial Narrow", 12f, FontStyle.Underline);
-			ScenarioListForceControl.tableValueFont = new Font("Arial Narrow", 12f);
-			ScenarioListForceControl.tableTotalFont = new Font("Arial Narrow", 12f, FontStyle.Bold);
-			ScenarioListForceControl.unitNameFont = new Font("Battletech Oldstyle", 16f);
-			ScenarioListForceControl.colWidths = new Dictionary<string, int>();
-			ScenarioListForceControl.colWidths[ScenarioListForceControl.unitString] = 200;
-			ScenarioListForceControl.colWidths[ScenarioListForceControl.tonnageString] = 75;
-			ScenarioListForceControl.colWidths[ScenarioListForceControl.baseBVString] = 75;
-			ScenarioListForceControl.colWidths[ScenarioListForceControl.pilotSpacerString] = 20;
-			ScenarioListForceControl.colWidths[ScenarioListForceControl.pilotString] = 150;
-			ScenarioListForceControl.colWidths[ScenarioListForceControl.pilotSkillString] = 100;
-			ScenarioListForceControl.colWidths[ScenarioListForceControl.adjustedBVString] = 100;
-			ScenarioListForceControl.colWidths[ScenarioListForceControl.c3String] = 50;
-			ScenarioListForceControl.colWidths[ScenarioListForceControl.c3BVString] = 100;
-			ScenarioListForceControl.colWidths[ScenarioListForceControl.totalString] = 100;
+			tableHeaderFont = new Font("Arial Narrow", 12f, FontStyle.Underline);
+			tableValueFont = new Font("Arial Narrow", 12f);
+			tableTotalFont = new Font("Arial Narrow", 12f, FontStyle.Bold);
+			unitNameFont = new Font("Battletech Oldstyle", 16f);
+			colWidths = new Dictionary<string, int>();
+			colWidths[unitString] = 200;
+			colWidths[tonnageString] = 75;
+			colWidths[baseBVString] = 75;
+			colWidths[pilotSpacerString] = 20;
+			colWidths[pilotString] = 150;
+			colWidths[pilotSkillString] = 100;
+			colWidths[adjustedBVString] = 100;
+			colWidths[c3String] = 50;
+			colWidths[c3BVString] = 100;
+			colWidths[totalString] = 100;
 			// Starts accumulate in array order: Unit 0, Tonnage 200, Base BV 275, spacer 350, Crew
 			// 370, Crew Skill 520, Adjusted BV 620, C3 720, C3 BV 770, Total 870. The table ends
 			// at 970.
-			ScenarioListForceControl.colStarts = new Dictionary<string, int>();
-			int num = 0;
-			string[] array = ScenarioListForceControl.columns;
-			foreach (string key in array)
+			colStarts = new Dictionary<string, int>();
+			int start = 0;
+			foreach (string key in columns)
 			{
-				ScenarioListForceControl.colStarts[key] = num;
-				num += ScenarioListForceControl.colWidths[key];
+				colStarts[key] = start;
+				start += colWidths[key];
 			}
 		}
 
@@ -525,51 +522,40 @@ namespace ScenarioEditor
 		{
 			// Measuring "Tg" gives a line height that covers both ascenders and descenders. It is
 			// used as the row step for each font.
-			SizeF sizeF = g.MeasureString("Tg", ScenarioListForceControl.unitNameFont);
-			g.DrawString(this.theForce.Name, ScenarioListForceControl.unitNameFont, Brushes.Black, new PointF(x, y));
-			y += (int)sizeF.Height;
+			SizeF nameSize = g.MeasureString("Tg", unitNameFont);
+			g.DrawString(this.theForce.Name, unitNameFont, Brushes.Black, new PointF(x, y));
+			y += (int)nameSize.Height;
 			string text = "(";
 			// The singular " Unit." is used for a count of 0 or 1.
 			text = text + this.theForce.Units.Count + ((this.theForce.Units.Count <= 1) ? " Unit." : " Units.");
-			string text2 = text;
-			text = string.Concat(new[]
-			{
-				text2,
-				" Force Size Multiplier: ",
-				multiplier.ToString(),
-				" Total Value: ",
-				overallTotal.ToString(),
-				")"
-			});
-			g.DrawString(text, ScenarioListForceControl.unitNameFont, Brushes.Black, new PointF(x, y));
-			y += (int)sizeF.Height;
-			SizeF sizeF2 = g.MeasureString("Tg", ScenarioListForceControl.tableHeaderFont);
+			text = text + " Force Size Multiplier: " + multiplier.ToString() + " Total Value: " + overallTotal.ToString() + ")";
+			g.DrawString(text, unitNameFont, Brushes.Black, new PointF(x, y));
+			y += (int)nameSize.Height;
+			SizeF headerSize = g.MeasureString("Tg", tableHeaderFont);
 			// The black band sits behind the header row, whose text is drawn in white by
 			// DrawHeader.
-			var rectangle = new RectangleF(x, y, ScenarioListForceControl.colStarts[ScenarioListForceControl.totalString] + (float)ScenarioListForceControl.colWidths[ScenarioListForceControl.totalString], sizeF2.Height);
-			g.FillRectangle(Brushes.Black, rectangle);
-			string[] array = ScenarioListForceControl.columns;
-			foreach (string column in array)
+			var headerBand = new RectangleF(x, y, colStarts[totalString] + colWidths[totalString], headerSize.Height);
+			g.FillRectangle(Brushes.Black, headerBand);
+			foreach (string column in columns)
 			{
 				this.DrawHeader(g, column, x, y);
 			}
-			y += (int)sizeF2.Height;
-			SizeF sizeF3 = g.MeasureString("Tg", ScenarioListForceControl.tableValueFont);
+			y += (int)headerSize.Height;
+			SizeF valueSize = g.MeasureString("Tg", tableValueFont);
 			// The tag missile row shown in the list view is not drawn here.
-			foreach (Unit current in this.theForce.Units)
+			foreach (Unit unit in this.theForce.Units)
 			{
-				string[] array2 = ScenarioListForceControl.columns;
-				foreach (string text3 in array2)
+				foreach (string column in columns)
 				{
-					this.DrawText(g, text3, this.GetText(current, text3), x, y);
+					this.DrawText(g, column, this.GetText(unit, column), x, y);
 				}
-				y += (int)sizeF3.Height;
+				y += (int)valueSize.Height;
 			}
 			// The totals row is drawn at the y reached after the last unit, with no advance
 			// afterwards.
-			foreach (string text3 in ScenarioListForceControl.columns)
+			foreach (string column in columns)
 			{
-				this.DrawTotal(g, text3, this.GetTotalText(text3), x, y);
+				this.DrawTotal(g, column, this.GetTotalText(column), x, y);
 			}
 			return y;
 		}
@@ -580,34 +566,31 @@ namespace ScenarioEditor
 		/// </summary>
 		private string GetText(Unit thisUnit, string colName)
 		{
-			if (colName == ScenarioListForceControl.unitString)
+			if (colName == unitString)
 			{
 				return thisUnit.Name;
 			}
-			if (colName == ScenarioListForceControl.tonnageString)
+			if (colName == tonnageString)
 			{
-				int tonnage = thisUnit.Tonnage;
-				return tonnage.ToString();
+				return thisUnit.Tonnage.ToString();
 			}
-			if (colName == ScenarioListForceControl.baseBVString)
+			if (colName == baseBVString)
 			{
-				int baseBV = thisUnit.BaseBV;
-				return baseBV.ToString();
+				return thisUnit.BaseBV.ToString();
 			}
-			if (colName == ScenarioListForceControl.pilotString)
+			if (colName == pilotString)
 			{
 				return thisUnit.CrewName;
 			}
-			if (colName == ScenarioListForceControl.pilotSkillString)
+			if (colName == pilotSkillString)
 			{
 				return thisUnit.SkillString;
 			}
-			if (colName == ScenarioListForceControl.adjustedBVString)
+			if (colName == adjustedBVString)
 			{
-				int adjustedBV = thisUnit.AdjustedBV;
-				return adjustedBV.ToString();
+				return thisUnit.AdjustedBV.ToString();
 			}
-			if (colName == ScenarioListForceControl.c3String)
+			if (colName == c3String)
 			{
 				if (thisUnit.HasC3 == C3Types.NoC3)
 				{
@@ -617,7 +600,7 @@ namespace ScenarioEditor
 			}
 			else
 			{
-				if (colName == ScenarioListForceControl.c3BVString)
+				if (colName == c3BVString)
 				{
 					// Only a unit with C3 shows the force's C3 value, which its Total adds; the cell
 					// of a unit without C3 stays empty, as in the C3 column.
@@ -627,16 +610,16 @@ namespace ScenarioEditor
 					}
 					return this.theForce.C3Value.ToString();
 				}
-				if (colName != ScenarioListForceControl.totalString)
+				if (colName != totalString)
 				{
 					return "";
 				}
-				int num = thisUnit.AdjustedBV;
+				int total = thisUnit.AdjustedBV;
 				if (thisUnit.HasC3 != C3Types.NoC3)
 				{
-					num += this.theForce.C3Value;
+					total += this.theForce.C3Value;
 				}
-				return num.ToString();
+				return total.ToString();
 			}
 		}
 
@@ -645,31 +628,27 @@ namespace ScenarioEditor
 		/// </summary>
 		private string GetTotalText(string colName)
 		{
-			if (colName == ScenarioListForceControl.unitString)
+			if (colName == unitString)
 			{
 				return "Total";
 			}
-			if (colName == ScenarioListForceControl.tonnageString)
+			if (colName == tonnageString)
 			{
-				int tonnageTotal = this.theForce.TonnageTotal;
-				return tonnageTotal.ToString();
+				return this.theForce.TonnageTotal.ToString();
 			}
-			if (colName == ScenarioListForceControl.baseBVString)
+			if (colName == baseBVString)
 			{
-				int baseBV = this.theForce.BaseBV;
-				return baseBV.ToString();
+				return this.theForce.BaseBV.ToString();
 			}
-			if (colName == ScenarioListForceControl.adjustedBVString)
+			if (colName == adjustedBVString)
 			{
-				int adjustedBV = this.theForce.AdjustedBV;
-				return adjustedBV.ToString();
+				return this.theForce.AdjustedBV.ToString();
 			}
-			if (colName == ScenarioListForceControl.c3BVString)
+			if (colName == c3BVString)
 			{
-				int c = this.theForce.C3;
-				return c.ToString();
+				return this.theForce.C3.ToString();
 			}
-			if (colName == ScenarioListForceControl.totalString)
+			if (colName == totalString)
 			{
 				return this.theForce.TotalBV.ToString();
 			}
@@ -683,13 +662,13 @@ namespace ScenarioEditor
 		private StringFormat GetFormat(string column)
 		{
 			var result = new StringFormat();
-			if (column == ScenarioListForceControl.tonnageString || column == ScenarioListForceControl.baseBVString || column == ScenarioListForceControl.adjustedBVString || column == ScenarioListForceControl.c3BVString || column == ScenarioListForceControl.totalString)
+			if (column == tonnageString || column == baseBVString || column == adjustedBVString || column == c3BVString || column == totalString)
 			{
 				result.Alignment = StringAlignment.Far;
 			}
 			else
 			{
-				if (column == ScenarioListForceControl.pilotSkillString || column == ScenarioListForceControl.c3String)
+				if (column == pilotSkillString || column == c3String)
 				{
 					result.Alignment = StringAlignment.Center;
 				}
@@ -703,23 +682,23 @@ namespace ScenarioEditor
 
 		private void DrawHeader(Graphics g, string column, int x, int y)
 		{
-			SizeF sizeF = g.MeasureString("Tg", ScenarioListForceControl.tableHeaderFont);
-			var layoutRectangle = new RectangleF(x + ScenarioListForceControl.colStarts[column], y, ScenarioListForceControl.colWidths[column], sizeF.Height);
-			g.DrawString(column, ScenarioListForceControl.tableHeaderFont, Brushes.White, layoutRectangle, this.GetFormat(column));
+			SizeF rowSize = g.MeasureString("Tg", tableHeaderFont);
+			var layoutRectangle = new RectangleF(x + colStarts[column], y, colWidths[column], rowSize.Height);
+			g.DrawString(column, tableHeaderFont, Brushes.White, layoutRectangle, this.GetFormat(column));
 		}
 
 		private void DrawText(Graphics g, string column, string s, int x, int y)
 		{
-			SizeF sizeF = g.MeasureString("Tg", ScenarioListForceControl.tableValueFont);
-			var layoutRectangle = new RectangleF(x + ScenarioListForceControl.colStarts[column], y, ScenarioListForceControl.colWidths[column], sizeF.Height);
-			g.DrawString(s, ScenarioListForceControl.tableValueFont, Brushes.Black, layoutRectangle, this.GetFormat(column));
+			SizeF rowSize = g.MeasureString("Tg", tableValueFont);
+			var layoutRectangle = new RectangleF(x + colStarts[column], y, colWidths[column], rowSize.Height);
+			g.DrawString(s, tableValueFont, Brushes.Black, layoutRectangle, this.GetFormat(column));
 		}
 
 		private void DrawTotal(Graphics g, string column, string s, int x, int y)
 		{
-			SizeF sizeF = g.MeasureString("Tg", ScenarioListForceControl.tableTotalFont);
-			var layoutRectangle = new RectangleF(x + ScenarioListForceControl.colStarts[column], y, ScenarioListForceControl.colWidths[column], sizeF.Height);
-			g.DrawString(s, ScenarioListForceControl.tableTotalFont, Brushes.Black, layoutRectangle, this.GetFormat(column));
+			SizeF rowSize = g.MeasureString("Tg", tableTotalFont);
+			var layoutRectangle = new RectangleF(x + colStarts[column], y, colWidths[column], rowSize.Height);
+			g.DrawString(s, tableTotalFont, Brushes.Black, layoutRectangle, this.GetFormat(column));
 		}
 
 		private void addGenericUnitButton_Click(object sender, EventArgs e)
@@ -728,8 +707,7 @@ namespace ScenarioEditor
 			var genericUnit = new GenericUnit();
 			var editGenericUnitForm = new EditGenericUnitForm();
 			editGenericUnitForm.TheUnit = genericUnit;
-			DialogResult dialogResult = editGenericUnitForm.ShowDialog();
-			if (dialogResult == DialogResult.Cancel)
+			if (editGenericUnitForm.ShowDialog() == DialogResult.Cancel)
 			{
 				return;
 			}
@@ -749,8 +727,7 @@ namespace ScenarioEditor
 			// The form edits the unit object itself. The force and list are refreshed only on OK.
 			var editGenericUnitForm = new EditGenericUnitForm();
 			editGenericUnitForm.TheUnit = genericUnit;
-			DialogResult dialogResult = editGenericUnitForm.ShowDialog();
-			if (dialogResult == DialogResult.OK)
+			if (editGenericUnitForm.ShowDialog() == DialogResult.OK)
 			{
 				this.theForce.EditUnit(genericUnit);
 				this.SetList();
