@@ -404,7 +404,7 @@ namespace libmech.net
             armorValues[Location.CenterTorso] = torso - BackShare(Location.CenterTorso, torso);
 
             // Then the sides
-            int sideTorso = Math.Min((int)(PointsLeft / 5), this.MaxArmor(Location.LeftTorso));
+            int sideTorso = Math.Min(PointsLeft / 5, this.MaxArmor(Location.LeftTorso));
             int sideBack = BackShare(Location.LeftTorso, sideTorso);
             armorValues[Location.LeftTorso] = sideTorso - sideBack;
             armorValues[Location.LeftTorsoRear] = sideBack;
@@ -417,7 +417,7 @@ namespace libmech.net
             {
                 // A quad splits its share over four legs; the arm keys are used for the front
                 // legs.
-                int quad = Math.Min((int)(PointsLeft / 4), this.MaxArmor(Location.LeftLeg));
+                int quad = Math.Min(PointsLeft / 4, this.MaxArmor(Location.LeftLeg));
                 armorValues[Location.LeftLeg] = quad;
                 armorValues[Location.RightLeg] = quad;
                 armorValues[Location.LeftArm] = quad;
@@ -427,12 +427,12 @@ namespace libmech.net
             else
             {
                 // Arms
-                arms = Math.Min((int)(PointsLeft / 5), this.MaxArmor(Location.LeftArm));
+                arms = Math.Min(PointsLeft / 5, this.MaxArmor(Location.LeftArm));
                 armorValues[Location.LeftArm] = arms;
                 armorValues[Location.RightArm] = arms;
 
                 // Legs
-                int legs = Math.Min((int)(PointsLeft / 2), this.MaxArmor(Location.LeftLeg));
+                int legs = Math.Min(PointsLeft / 2, this.MaxArmor(Location.LeftLeg));
                 armorValues[Location.LeftLeg] = legs;
                 armorValues[Location.RightLeg] = legs;
             }

@@ -213,9 +213,9 @@ namespace libmech.net
             WeaponGear tg = thisGear as WeaponGear;
             if ( tg != null )
             {
-                // A weapon whose data is not WeaponData is counted at zero cost. Count 2 adds the
-                // prefix "2*" to the description.
-                WeaponData wd = tg.TheData as WeaponData;
+                // A weapon without data is counted at zero cost. Count 2 adds the prefix "2*" to
+                // the description.
+                WeaponData wd = tg.TheData;
                 string typeString = "";
                 int weaponCost = ( wd != null ) ? wd.Cost : 0;
                 if ( tg.Count > 1 )
@@ -229,7 +229,7 @@ namespace libmech.net
             EquipmentGear eg = thisGear as EquipmentGear;
             if ( eg != null )
             {
-                GearData equipData = eg.TheData as GearData;
+                GearData equipData = eg.TheData;
                 return new CostAuditRow( "Equipment", eg.ToString(), equipData.Cost );
             }
 
